@@ -1,0 +1,12 @@
+#!/bin/bash
+# Compileaza tot si ruleaza toate testele (xunit sub Mono, in Xvfb), pe o baza de date de test noua.
+set -e
+ROOT=$(cd "$(dirname "$0")/.." && pwd)
+cd "$ROOT"
+dotnet build tests/DeclaratiiANAF.Tests/DeclaratiiANAF.Tests.csproj -nologo -v q
+scripts/firebird.sh /var/lib/firebird/declaratii/teste.fdb --noua
+export MONO_IOMAP=all
+export DECLARATII_TEST_DB="database=localhost:/var/lib/firebird/declaratii/teste.fdb;user=SYSDBA;password=masterkey;charset=UTF8;pooling=false"
+RUNNER=$(find ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48 -name xunit.console.exe | head -1)
+cd tests/DeclaratiiANAF.Tests/bin/Debug
+xvfb-run -a mono "$RUNNER" DeclaratiiANAF.Tests.dll "$@"
