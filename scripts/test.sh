@@ -3,7 +3,7 @@
 set -e
 ROOT=$(cd "$(dirname "$0")/.." && pwd)
 cd "$ROOT"
-dotnet build tests/DeclaratiiANAF.Tests/DeclaratiiANAF.Tests.csproj -nologo -v q
+dotnet build DeclaratiiANAF.slnx -nologo -v q
 scripts/firebird.sh /var/lib/firebird/declaratii/teste.fdb --noua
 export MONO_IOMAP=all
 export DECLARATII_TEST_DB="database=localhost:/var/lib/firebird/declaratii/teste.fdb;user=SYSDBA;password=masterkey;charset=UTF8;pooling=false"

@@ -20,18 +20,16 @@ namespace DeclaratiiANAF.Tests
             string descarcari = Path.GetFullPath(Path.Combine(Application.StartupPath, "..", "Download"));
             bool existaDescarcari = Directory.Exists(descarcari);
             string mesaj = null;
-            var fir = new Thread(() => ProgramActualizare.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] }));
-            fir.SetApartmentState(ApartmentState.STA);
-            fir.Start();
+            ManualResetEventSlim gata = Interfata.Porneste(() => ProgramActualizare.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] }));
             for (int i = 0; i < 100 && mesaj == null; i++)
             {
                 Thread.Sleep(100);
-                Form caseta = Application.OpenForms.Cast<Form>().FirstOrDefault();
+                Form caseta = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
                 if (caseta == null) continue;
                 mesaj = TextCaseta(caseta);
                 caseta.BeginInvoke(new Action(caseta.Close));
             }
-            Assert.True(fir.Join(10000), "Main nu s-a terminat dupa inchiderea mesajului");
+            Assert.True(gata.Wait(10000), "Main nu s-a terminat dupa inchiderea mesajului");
             Assert.Equal("Parametru invalid!", mesaj);
             Assert.Equal(existaDescarcari, Directory.Exists(descarcari));
         }

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.XPath;
-using EI.SI;
 using Org.BouncyCastle.Math;
 using DeclaratiiANAF.Classes.Management;
 using Aspose.Pdf;

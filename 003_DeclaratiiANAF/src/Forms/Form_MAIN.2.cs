@@ -2,7 +2,6 @@ using FirebirdSql.Data.FirebirdClient;
 using DeclaratiiANAF.Classes;
 using DeclaratiiANAF.Datasets;
 using ControlLibrary2015;
-using ControlLibrary2015.Binding;
 using ControlLibrary2015.Buttons;
 using ControlLibrary2015.Collections;
 using ControlLibrary2015.Datagrids;
@@ -17,8 +16,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Aspose.Pdf;
-using ControlLibrary2015.Listas;
-using News;
 using Document = Aspose.Pdf.Document;
 using System.Dynamic;
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using ControlLibrary2015;
-using ControlLibrary2015.Dialogs;
-using ControlLibrary2015.Extensions;
 using DeclaratiiANAF.Properties;
 
 namespace DeclaratiiANAF.Forms

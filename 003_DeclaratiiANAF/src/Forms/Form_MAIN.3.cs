@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using ControlLibrary2015;
 using System.Collections.Generic;
-using ControlLibrary2015.Files;
 using System.Diagnostics;
 using DeclaratiiANAF.Classes;
 using DeclaratiiANAF.Classes.SPV;

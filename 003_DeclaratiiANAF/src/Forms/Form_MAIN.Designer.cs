@@ -6,21 +6,15 @@ using global = DeclaratiiANAF.Classes.global;
 using DeclaratiiANAF.Classes;
 using ControlLibrary2015.Buttons;
 using ControlLibrary2015.SVG;
-using ControlLibrary2015.Extensions;
 using ControlLibrary2015.Menus;
 using ControlLibrary2015.Datagrids;
-using ControlLibrary2015.Dropdowns;
-using ControlLibrary2015.Filters;
 using System.Collections.Concurrent;
-using ControlLibrary2015.Combobox;
 using DeclaratiiANAF.Properties;
 using FirebirdSql.Data.FirebirdClient;
 using System.IO.Compression;
 using Aspose.Pdf.Text;
 using System.Drawing.Imaging;
 using ICSharpCode.SharpZipLib.Zip;
-using ControlLibrary2015.DatePicker;
-using ControlLibrary2015.Tabs;
 using System.Data.SqlClient;
 
 namespace DeclaratiiANAF.Forms

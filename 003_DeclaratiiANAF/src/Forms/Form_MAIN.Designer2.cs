@@ -2,9 +2,6 @@ using ControlLibrary2015;
 using ControlLibrary2015.Buttons;
 using ControlLibrary2015.Collections;
 using ControlLibrary2015.Datagrids;
-using ControlLibrary2015.Dropdowns;
-using ControlLibrary2015.Extensions;
-using ControlLibrary2015.Filters;
 using DeclaratiiANAF.Classes;
 using DeclaratiiANAF.Datasets;
 using DeclaratiiANAF.Properties;
@@ -379,6 +376,7 @@ namespace DeclaratiiANAF.Forms
 
             // This commits the row deletions made by the worker to the dataset.
             ds_Main.declaratii.AcceptChanges();
+            CompleteazaFiltre();
 
             extendedDataGridView_Declaratii.ShowHideScrollBarHelperColumn();
             extendedDataGridView_Declaratii.Refresh();

@@ -1,6 +1,6 @@
 using ControlLibrary2015;
 using ControlLibrary2015.ANAF;
-using ControlLibrary2015.ANAF.SPV;
+using static ControlLibrary2015.ANAF.SPV;
 using DeclaratiiANAF.Classes;
 using Newtonsoft.Json;
 using System;

@@ -1,0 +1,116 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DeclaratiiANAF.Classes;
+using DeclaratiiANAF.Forms;
+using DeclaratiiANAF.Properties;
+using FirebirdSql.Data.FirebirdClient;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace DeclaratiiANAF.Tests
+{
+    /// <summary>
+    /// Ruleaza fereastra principala pe un fir STA cu bucla de mesaje, pe baza de date de test
+    /// (scripts/test.sh o creeaza goala si o da in DECLARATII_TEST_DB).
+    /// </summary>
+    public static class Interfata
+    {
+        public static void GolesteBaza()
+        {
+            Settings.Default["ConnectionString"] = Environment.GetEnvironmentVariable("DECLARATII_TEST_DB");
+            using (var cn = @global.GetDataConnection())
+            {
+                cn.Open();
+                foreach (string tabel in new[] { "declaratii", "mesaje_spv", "config" })
+                    new FbCommand("DELETE FROM " + tabel, cn).ExecuteNonQuery();
+            }
+        }
+
+        private static readonly System.Collections.Concurrent.BlockingCollection<Action> _actiuni = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+        /// <summary>
+        /// Toate testele de interfata ruleaza pe acelasi fir STA: contextul de sincronizare
+        /// WinForms din Mono ramane legat de primul fir de interfata.
+        /// </summary>
+        public static void Ruleaza(Action actiune)
+        {
+            Exception eroare = null;
+            ManualResetEventSlim gata = Porneste(() =>
+            {
+                try { actiune(); }
+                catch (Exception ex) { eroare = ex; }
+            });
+            Assert.True(gata.Wait(120000), "testul de interfata nu s-a terminat");
+            if (eroare != null) throw new Exception("Eroare in firul interfetei", eroare);
+        }
+
+        /// <summary>
+        /// Pune actiunea pe firul interfetei fara sa astepte; evenimentul se semnaleaza la sfarsit.
+        /// </summary>
+        public static ManualResetEventSlim Porneste(Action actiune)
+        {
+            if (_firInterfata == null)
+            {
+                _firInterfata = new Thread(() => { foreach (Action a in _actiuni.GetConsumingEnumerable()) a(); }) { IsBackground = true };
+                _firInterfata.SetApartmentState(ApartmentState.STA);
+                _firInterfata.Start();
+            }
+            var gata = new ManualResetEventSlim();
+            _actiuni.Add(() =>
+            {
+                try { actiune(); }
+                catch { }
+                finally { gata.Set(); }
+            });
+            return gata;
+        }
+
+        private static Thread _firInterfata;
+
+        public static void Asteapta(Func<bool> conditie, int secunde = 60)
+        {
+            DateTime limita = DateTime.Now.AddSeconds(secunde);
+            while (!conditie())
+            {
+                Assert.True(DateTime.Now < limita, "conditia nu s-a indeplinit la timp");
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
+        /// Deschide fereastra pe folderul dat si asteapta sfarsitul sincronizarii de la pornire.
+        /// </summary>
+        public static Form_MAIN Deschide(string folder)
+        {
+            Settings.Default.CaleFolderDeclaratii = folder;
+            Form_MAIN form = new Form_MAIN();
+            @global.frmMain = form;
+            bool terminat = false;
+            form.backgroundWorker_LoadData.RunWorkerCompleted += (sender, e) => terminat = true;
+            form.Show();
+            Asteapta(() => terminat);
+            return form;
+        }
+
+        public static void Sincronizeaza(Form_MAIN form)
+        {
+            bool terminat = false;
+            form.backgroundWorker_LoadData.RunWorkerCompleted += (sender, e) => terminat = true;
+            form.RefreshData();
+            Asteapta(() => terminat);
+        }
+
+        public static DataRow Rand(Form_MAIN form, string numeFisier)
+        {
+            foreach (DataRow rand in form.ds_Main.declaratii.Rows)
+                if (rand.RowState != DataRowState.Deleted && rand["declaratie_fisier"].ToString().EndsWith(numeFisier.ToLower()))
+                    return rand;
+            return null;
+        }
+    }
+}
