@@ -330,19 +330,18 @@ namespace DeclaratiiANAF.Forms
             // 
             // vistaButton_Extras
             // 
-            this.vistaButton_Extras.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.vistaButton_Extras.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.vistaButton_Extras.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.vistaButton_Extras.Location = new System.Drawing.Point(844, 261);
+            this.vistaButton_Extras.Location = new System.Drawing.Point(772, 20);
             this.vistaButton_Extras.LookAndFeel.BorderColor = System.Drawing.Color.Silver;
             this.vistaButton_Extras.LookAndFeel.ButtonColor = System.Drawing.Color.LightGray;
             this.vistaButton_Extras.Name = "vistaButton_Extras";
-            this.vistaButton_Extras.Size = new System.Drawing.Size(37, 34);
+            this.vistaButton_Extras.Size = new System.Drawing.Size(37, 37);
             this.vistaButton_Extras.SVGImage.ImageSize = new System.Drawing.Size(24, 24);
             this.vistaButton_Extras.SVGImage.SVGPath = "DeclaratiiANAF.Resources.SVG.operatii_speciale.svg";
             this.vistaButton_Extras.TabIndex = 3;
             this.vistaButton_Extras.TabStop = false;
             this.toolTip1.SetToolTip(this.vistaButton_Extras, "Operatii speciale");
-            this.vistaButton_Extras.Visible = false;
             this.vistaButton_Extras.Click += new System.EventHandler(this.vistaButton_Extras_Click);
             this.vistaButton_Extras.MouseLeave += new System.EventHandler(this.vistaButton_MouseLeave);
             this.vistaButton_Extras.MouseMove += new System.Windows.Forms.MouseEventHandler(this.vistaButton_MouseMove);

@@ -251,6 +251,9 @@ namespace DeclaratiiANAF.Forms
                 if (cui != "" && dtFirme.Select($"cui='{cui.Replace("'", "''")}'").Length == 0)
                     dtFirme.Rows.Add(cui, drDeclaratie["firma"].ToString());
             }
+            foreach (ControlLibrary2015.ComboBoxes.ComboBoxMultiColumn cbo in new[] { cbo_FiltruFirma, cbo_FiltruDeclaratie, cbo_FiltruLuna, cbo_FiltruAn })
+                if (cbo.SelectedIndex < 0 && cbo.Items.Count > 0)
+                    cbo.SelectedIndex = 0;
         }
 
         private void comboBox_SelectionChangeCommitted(object sender, EventArgs e)

@@ -197,7 +197,7 @@ namespace DeclaratiiANAF.Forms
                 Form_MessageBox.Show("Nu ati selectat niciun document!", ESVGImage.Warning);
                 return;
             }
-            randuri = randuri.Where(dr => dr["fileType"].ToString() == "xml" && !dr["is_online"].ParseBoolObject() && File.Exists(dr["declaratie_fisier"].ToString())).ToList();
+            randuri = randuri.Where(dr => dr["fileType"].ToString() == "xml" && !dr["is_online"].ParseBoolObject() && !dr["working"].ParseBoolObject() && File.Exists(dr["declaratie_fisier"].ToString())).ToList();
             if (randuri.Count == 0)
             {
                 Form_MessageBox.Show("Nu ati selectat nicio declaratie XML nedepusa!", ESVGImage.Warning);
@@ -219,7 +219,8 @@ namespace DeclaratiiANAF.Forms
                 // Cheia PDF-ului in lista, in forma cheii XML-ului. Urmarirea folderului il sare (dupa
                 // cheia ei, CheieFisier) cat timp DUKIntegrator scrie fisierul.
                 string cheiePdf = Path.ChangeExtension(dr["declaratie_fisier"].ToString(), ".pdf").ToLower();
-                string[] ignorate = { cheiePdf, CheieFisier(pdf) };
+                string[] ignorate = { cheiePdf, cheiePdf };
+                try { ignorate[1] = CheieFisier(pdf); } catch (ArgumentException) { }
                 string fisierErori = Path.Combine(@global.GetLocalTempDirectory(), Path.GetFileNameWithoutExtension(xml) + ".err.txt");
                 string argumente = $"-jar {Arg(jar)} {optiune} {dr["declaratie_tip"]} {Arg(xml)} {Arg(fisierErori)}" + (optiune == "-v" ? "" : $" 0 {Arg(pdf)}");
                 toolStripStatusLabel_Info.Text = "DUKIntegrator: " + Path.GetFileName(xml);
@@ -315,7 +316,7 @@ namespace DeclaratiiANAF.Forms
                 Form_MessageBox.Show(certificat.Message, ESVGImage.Warning);
                 return;
             }
-            randuri = randuri.Where(dr => !dr["is_online"].ParseBoolObject() && File.Exists(dr["declaratie_fisier"].ToString()) &&
+            randuri = randuri.Where(dr => !dr["is_online"].ParseBoolObject() && !dr["working"].ParseBoolObject() && File.Exists(dr["declaratie_fisier"].ToString()) &&
                 (EsteFactura(dr) || dr["fileType"].ToString() == "pdf" && dr["is_signed"].ParseBoolObject())).ToList();
             if (randuri.Count == 0)
             {

@@ -72,6 +72,7 @@ namespace ControlLibrary2015.Datagrids
         public DataGridViewEx()
         {
             AllowUserToAddRows = false;
+            AutoGenerateColumns = false;
             AllowUserToDeleteRows = false;
             SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             Settings = new DataGridViewExSettings();
