@@ -37,9 +37,9 @@ namespace DeclaratiiANAF.Forms
                 var cmd = cn.CreateCommand();
                 cmd.CommandText = "select * from mesaje_spv";
                 Functions.OpenConnection(cmd.Connection);
-                InvokeOnMainThread(new Action(async () =>
+                InvokeOnMainThread(new Action(() =>
                 {
-                    ds_Main.mesaje_spv.Load(await cmd.ExecuteReaderAsync());
+                    ds_Main.mesaje_spv.Load(cmd.ExecuteReader());
                 }));
                 Functions.CloseConnection(cmd.Connection);
                 // This runs before the icons are set, so rows linked here get the normal icon and
