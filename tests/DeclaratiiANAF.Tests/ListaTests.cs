@@ -102,6 +102,24 @@ namespace DeclaratiiANAF.Tests
         }
 
         [Fact]
+        public void FolderulUrmaritAdaugaSiScoateFisiereleFaraSincronizare()
+        {
+            Interfata.GolesteBaza();
+            string folder = FolderCuDeclaratii();
+            Interfata.Ruleaza(() =>
+            {
+                var form = Interfata.Deschide(folder);
+                Fisiere.Xml(folder, "c_mar.xml", Fisiere.D112("111", "Alfa SRL", 3, 2024));
+                Interfata.Asteapta(() => Interfata.Rand(form, "c_mar.xml") != null, 20);
+                File.Delete(Path.Combine(folder, "b_ian.xml"));
+                Interfata.Asteapta(() => Interfata.Rand(form, "b_ian.xml") == null, 20);
+                Interfata.Sincronizeaza(form);
+                Assert.Equal(3, form.ds_Main.declaratii.Rows.Count);
+                form.Close();
+            });
+        }
+
+        [Fact]
         public void ReanalizareaCitesteDinNouFisierulRanduluiCurent()
         {
             Interfata.GolesteBaza();

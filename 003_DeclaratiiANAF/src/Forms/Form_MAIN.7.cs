@@ -30,9 +30,11 @@ namespace DeclaratiiANAF.Forms
             if (!radacina.EndsWith("\\"))
                 radacina += "\\";
             string relativ = Path.GetFullPath(cale).Substring(Path.GetFullPath(radacina).TrimEnd(Path.DirectorySeparatorChar).Length);
+            // Parcurgerea adauga separatorul sistemului dupa radacina (pe Mono "x\\" da "x\\/a.xml"),
+            // pe care Path.Combine nu il adauga dupa o bara inversa.
             string cheie = radacina;
             foreach (string parte in relativ.Split(new[] { Path.DirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries))
-                cheie = Path.Combine(cheie, parte);
+                cheie = cheie.EndsWith(Path.DirectorySeparatorChar.ToString()) ? cheie + parte : cheie + Path.DirectorySeparatorChar + parte;
             return cheie.ToLower();
         }
 

@@ -216,17 +216,14 @@ namespace DeclaratiiANAF.Forms
             {
                 string xml = CaleSistem(dr["declaratie_fisier"].ToString());
                 string pdf = Path.ChangeExtension(xml, ".pdf");
-                // Cheia PDF-ului in lista, in forma cheii XML-ului. Urmarirea folderului il sare (dupa
-                // cheia ei, CheieFisier) cat timp DUKIntegrator scrie fisierul.
+                // Cheia PDF-ului in lista; urmarirea folderului il sare cat timp DUKIntegrator scrie fisierul.
                 string cheiePdf = Path.ChangeExtension(dr["declaratie_fisier"].ToString(), ".pdf").ToLower();
-                string[] ignorate = { cheiePdf, cheiePdf };
-                try { ignorate[1] = CheieFisier(pdf); } catch (ArgumentException) { }
                 string fisierErori = Path.Combine(@global.GetLocalTempDirectory(), Path.GetFileNameWithoutExtension(xml) + ".err.txt");
                 string argumente = $"-jar {Arg(jar)} {optiune} {dr["declaratie_tip"]} {Arg(xml)} {Arg(fisierErori)}" + (optiune == "-v" ? "" : $" 0 {Arg(pdf)}");
                 toolStripStatusLabel_Info.Text = "DUKIntegrator: " + Path.GetFileName(xml);
                 dr["working"] = true;
                 if (optiune != "-v")
-                    ignoreFiles.AddRange(ignorate);
+                    ignoreFiles.Add(cheiePdf);
                 File.Delete(fisierErori);
                 TaskResult rezultat = await Task.Run(() => RuleazaProgram(java, argumente, 600));
                 string erori = File.Exists(fisierErori) ? File.ReadAllText(fisierErori).Trim() : "Eroare DUKIntegrator: " + rezultat.Message;
@@ -243,8 +240,7 @@ namespace DeclaratiiANAF.Forms
                         await Task.Run(() => AnalizeazaFisierDeclaratie(cheiePdf));
                         CompleteazaFiltre();
                     }
-                    foreach (string cheie in ignorate)
-                        ignoreFiles.Remove(cheie);
+                    ignoreFiles.Remove(cheiePdf);
                 }
             }
             toolStripStatusLabel_Info.Text = "";
