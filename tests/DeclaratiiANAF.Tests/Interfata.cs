@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using DeclaratiiANAF.Classes;
@@ -90,18 +89,20 @@ namespace DeclaratiiANAF.Tests
             Settings.Default.CaleFolderDeclaratii = folder;
             Form_MAIN form = new Form_MAIN();
             @global.frmMain = form;
-            bool terminat = false;
-            form.backgroundWorker_LoadData.RunWorkerCompleted += (sender, e) => terminat = true;
-            form.Show();
-            Asteapta(() => terminat);
+            AsteaptaSincronizarea(form, form.Show);
             return form;
         }
 
         public static void Sincronizeaza(Form_MAIN form)
         {
+            AsteaptaSincronizarea(form, form.RefreshData);
+        }
+
+        private static void AsteaptaSincronizarea(Form_MAIN form, Action porneste)
+        {
             bool terminat = false;
             form.backgroundWorker_LoadData.RunWorkerCompleted += (sender, e) => terminat = true;
-            form.RefreshData();
+            porneste();
             Asteapta(() => terminat);
         }
 
