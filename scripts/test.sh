@@ -4,10 +4,14 @@ set -e
 ROOT=$(cd "$(dirname "$0")/.." && pwd)
 cd "$ROOT"
 dotnet build DeclaratiiANAF.slnx -nologo -v q
-scripts/firebird.sh /var/lib/firebird/declaratii/teste.fdb --noua
+# Baza de date si jurnalul inlocuitorilor au numele folderului proiectului (mai multe copii pot rula deodata).
+NUME=$(basename "$ROOT")
+DB=/var/lib/firebird/declaratii/teste-$NUME.fdb
+scripts/firebird.sh "$DB" --noua
+stubs/certificate/pregateste.sh
 export MONO_IOMAP=all
-export PATH="$ROOT/stubs/opener:$PATH" OPENER_LOG=/tmp/declaratii-teste-opener.log
-export DECLARATII_TEST_DB="database=localhost:/var/lib/firebird/declaratii/teste.fdb;user=SYSDBA;password=masterkey;charset=UTF8;pooling=false"
+export PATH="$ROOT/stubs/opener:$PATH" OPENER_LOG=/tmp/declaratii-teste-$NUME/opener.log
+export DECLARATII_TEST_DB="database=localhost:$DB;user=SYSDBA;password=masterkey;charset=UTF8;pooling=false"
 RUNNER=$(find ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48 -name xunit.console.exe | head -1)
 cd tests/DeclaratiiANAF.Tests/bin/Debug
 xvfb-run -a mono "$RUNNER" DeclaratiiANAF.Tests.dll "$@"

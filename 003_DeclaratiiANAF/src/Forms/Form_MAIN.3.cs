@@ -551,7 +551,7 @@ namespace DeclaratiiANAF.Forms
             }
             if (File.Exists(fileName))
             {
-                Process.Start(fileName);
+                DeschideInSistem(fileName);
             }
             else
             {

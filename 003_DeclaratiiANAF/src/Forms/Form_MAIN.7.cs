@@ -152,7 +152,7 @@ namespace DeclaratiiANAF.Forms
                 Form_MessageBox.Show(mesajLipsa, ESVGImage.Warning);
                 return;
             }
-            Process.Start(fisier);
+            DeschideInSistem(fisier);
         }
 
         private void DeschideFolder(string fisier)
@@ -162,7 +162,7 @@ namespace DeclaratiiANAF.Forms
                 Form_MessageBox.Show($"Fisierul {fisier} nu exista pe disc.", ESVGImage.Error);
                 return;
             }
-            Process.Start(Path.GetDirectoryName(Path.GetFullPath(fisier)));
+            DeschideInSistem(Path.GetDirectoryName(Path.GetFullPath(fisier)));
         }
 
         private void toolStripMenuItem_DeschideFisier_Click(object sender, EventArgs e)
@@ -208,12 +208,12 @@ namespace DeclaratiiANAF.Forms
                 Form_MessageBox.Show("Declaratia nu are numar de inregistrare!", ESVGImage.Warning);
                 return;
             }
-            Process.Start(Anaf.UrlDescarcaRecipisa);
+            DeschideInSistem(Anaf.UrlDescarcaRecipisa);
         }
 
         private void vistaButton_BrowseFolder_Click(object sender, EventArgs e)
         {
-            Process.Start(Settings.Default.CaleFolderDeclaratii);
+            DeschideInSistem(Settings.Default.CaleFolderDeclaratii);
         }
 
         private void vistaButton_OpenFile_Click(object sender, EventArgs e)

@@ -65,6 +65,20 @@ namespace DeclaratiiANAF.Forms
             return string.IsNullOrEmpty(cale) ? "" : Path.GetFullPath(cale.Replace('\\', Path.DirectorySeparatorChar));
         }
 
+        /// <summary>
+        /// Deschide un fisier, un folder sau o pagina web cu programul sistemului. Pe Linux Mono nu
+        /// ajunge la xdg-open cu Process.Start(cale), asa ca il porneste direct.
+        /// </summary>
+        private static void DeschideInSistem(string cale)
+        {
+            if (Environment.OSVersion.Platform != PlatformID.Unix)
+            {
+                Process.Start(cale)?.Dispose();
+                return;
+            }
+            Process.Start(new ProcessStartInfo("xdg-open", Arg(cale.Contains("://") ? cale : CaleSistem(cale))) { UseShellExecute = false })?.Dispose();
+        }
+
         private static string Arg(string text)
         {
             return "\"" + text.Replace("\"", "\\\"") + "\"";
@@ -902,7 +916,7 @@ namespace DeclaratiiANAF.Forms
                 Form_MessageBox.Show($"Fisierul de ajutor {ajutor} nu exista!", ESVGImage.Warning);
                 return;
             }
-            Process.Start(ajutor)?.Dispose();
+            DeschideInSistem(ajutor);
         }
 
         private void toolStripMenuItemCustomText_AsistentaRemote_Click(object sender, EventArgs e)
