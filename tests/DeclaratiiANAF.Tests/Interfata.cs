@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using DeclaratiiANAF.Classes;
@@ -104,6 +106,37 @@ namespace DeclaratiiANAF.Tests
             form.backgroundWorker_LoadData.RunWorkerCompleted += (sender, e) => terminat = true;
             porneste();
             Asteapta(() => terminat);
+        }
+
+        /// <summary>
+        /// Ruleaza actiunea pe firul interfetei si inchide casetele de mesaj pe care le deschide;
+        /// intoarce textele lor, in ordine.
+        /// </summary>
+        public static List<string> Mesaje(Action actiune)
+        {
+            var mesaje = new List<string>();
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form caseta in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "Form_MessageBox").ToList())
+                {
+                    mesaje.Add(string.Join("\n", Texte(caseta).Where(t => t != "OK")));
+                    caseta.Close();
+                }
+            };
+            timer.Start();
+            try { actiune(); }
+            finally { timer.Dispose(); }
+            return mesaje;
+        }
+
+        private static IEnumerable<string> Texte(Control control)
+        {
+            foreach (Control copil in control.Controls)
+            {
+                if (copil is Label) yield return copil.Text;
+                foreach (string text in Texte(copil)) yield return text;
+            }
         }
 
         public static DataRow Rand(Form_MAIN form, string numeFisier)

@@ -135,5 +135,117 @@ namespace DeclaratiiANAF.Tests
                 form.Close();
             });
         }
+    
+        private static void Pozitioneaza(Form_MAIN form, string numeFisier)
+        {
+            var bs = Camp<BindingSource>(form, "bs_Declaratii");
+            bs.Position = bs.List.Cast<DataRowView>().ToList().FindIndex(r => r.Row == Interfata.Rand(form, numeFisier));
+        }
+
+        /// <summary>Butoanele ascunse de designer nu raspund la PerformClick: se cheama handlerul lor.</summary>
+        private static void Clic(Form_MAIN form, string buton)
+        {
+            typeof(Form_MAIN).GetMethod(buton + "_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { Camp<Button>(form, buton), EventArgs.Empty });
+        }
+
+        /// <summary>Ce a primit inlocuitorul xdg-open (un singur apel); jurnalul se goleste.</summary>
+        private static string Deschis()
+        {
+            string jurnal = Environment.GetEnvironmentVariable("OPENER_LOG");
+            Interfata.Asteapta(() => File.Exists(jurnal) && File.ReadAllText(jurnal).EndsWith("\n"), 20);
+            string[] linii = File.ReadAllLines(jurnal);
+            File.Delete(jurnal);
+            return Assert.Single(linii);
+        }
+
+        [Fact]
+        public void DeschidereaDaSistemuluiFisierulFolderulRecipisaSiPagina()
+        {
+            Interfata.GolesteBaza();
+            string folder = FolderCuDeclaratii();
+            File.Delete(Environment.GetEnvironmentVariable("OPENER_LOG"));
+            Interfata.Ruleaza(() =>
+            {
+                var form = Interfata.Deschide(folder);
+                string radacina = Path.GetFullPath(folder);
+                Pozitioneaza(form, "a_feb.pdf");
+                Camp<ToolStripMenuItem>(form, "toolStripMenuItem_DeschideFisier").PerformClick();
+                Assert.Equal(Path.Combine(radacina, "a_feb.pdf"), Deschis());
+                Camp<ToolStripMenuItem>(form, "toolStripMenuItemCustomText_DeschideFolderDeclaratie").PerformClick();
+                Assert.Equal(radacina, Deschis());
+                Camp<Button>(form, "vistaButton_Recipisa").PerformClick();
+                Assert.Equal(Path.Combine(radacina, "rec_a_feb.pdf"), Deschis());
+                Camp<ToolStripMenuItem>(form, "toolStripMenuItemCustomText_DeschideFolderRecipisa").PerformClick();
+                Assert.Equal(radacina, Deschis());
+                Camp<ToolStripMenuItem>(form, "toolStripMenuItemCustomText_DeschidePaginaRecipisa").PerformClick();
+                Assert.Equal(Anaf.UrlDescarcaRecipisa, Deschis());
+                Clic(form, "vistaButton_BrowseFolder");
+                Assert.Equal(radacina, Deschis());
+
+                Pozitioneaza(form, "a_ian.xml");
+                var mesaje = Interfata.Mesaje(() => Camp<Button>(form, "vistaButton_Recipisa").PerformClick());
+                Assert.Equal(new[] { "Declaratia nu are recipisa descarcata!" }, mesaje);
+                mesaje = Interfata.Mesaje(() => Camp<ToolStripMenuItem>(form, "toolStripMenuItemCustomText_DeschidePaginaRecipisa").PerformClick());
+                Assert.Equal(new[] { "Declaratia nu are numar de inregistrare!" }, mesaje);
+                Clic(form, "vistaButton_OpenFile");
+                Assert.Equal(Path.Combine(radacina, "a_ian.xml"), Deschis());
+                form.Close();
+            });
+        }
+
+        [Fact]
+        public void MeniulRanduluiActiveazaCeSePotriveste()
+        {
+            Interfata.GolesteBaza();
+            string folder = FolderCuDeclaratii();
+            Interfata.Ruleaza(() =>
+            {
+                var form = Interfata.Deschide(folder);
+                var meniu = Camp<ContextMenuStrip>(form, "contextMenuStrip_OperatiiDeclaratie");
+                Func<string, bool> activ = nume => Camp<ToolStripMenuItem>(form, nume).Enabled;
+                Action deschide = () => typeof(Form_MAIN).GetMethod("contextMenuStrip_Declaratie_Opening", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { meniu, new System.ComponentModel.CancelEventArgs() });
+                Pozitioneaza(form, "a_feb.pdf");
+                deschide();
+                Assert.True(activ("toolStripMenuItemCustomText_DeschideRecipisa") && activ("toolStripMenuItemCustomText_DeschidePaginaRecipisa"));
+                Assert.False(activ("toolStripMenuItem_Validare") || activ("toolStripMenuItem_DepuneOnline"));
+                Pozitioneaza(form, "a_ian.xml");
+                deschide();
+                Assert.False(activ("toolStripMenuItemCustomText_DeschideRecipisa") || activ("toolStripMenuItemCustomText_DeschidePaginaRecipisa") || activ("toolStripMenuItem_DepuneOnline"));
+                Assert.True(activ("toolStripMenuItem_Validare") && activ("toolStripMenuItem_DeschideFisier"));
+                form.Close();
+            });
+        }
+
+        [Fact]
+        public void DataUltimeiSincronizariSchimbaCeCitesteSincronizarea()
+        {
+            Interfata.GolesteBaza();
+            string folder = Fisiere.FolderNou();
+            string vechi = Path.Combine(folder, "vechi");
+            Interfata.Ruleaza(() => Interfata.Deschide(folder).Close());
+            Directory.CreateDirectory(vechi);
+            Fisiere.Xml(vechi, "v_ian.xml", Fisiere.D112("111", "Alfa SRL", 1, 2024));
+            File.SetLastWriteTime(Path.Combine(vechi, "v_ian.xml"), DateTime.Now.AddDays(-10));
+            Directory.SetLastWriteTime(vechi, DateTime.Now.AddDays(-10));
+            Interfata.Ruleaza(() =>
+            {
+                var form = Interfata.Deschide(folder);
+                Assert.Null(Interfata.Rand(form, "v_ian.xml"));
+                var alegere = Camp<DateTimePicker>(form, "dateTimePicker_LastSync");
+                Action alege = () => typeof(Form_MAIN).GetMethod("dateTimePicker_LastSync_CloseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { alegere, EventArgs.Empty });
+                Camp<ToolStripItem>(form, "toolStripDropDownButton_LastSync").PerformClick();
+                Assert.Equal(DateTime.Now.Date, alegere.Value.Date);
+                alegere.Value = DateTime.Now.Date.AddDays(1);
+                alege();
+                Assert.Equal(DateTime.Now.Date, Config.LastSync);
+                alegere.Value = DateTime.Now.Date.AddDays(-20);
+                alege();
+                Assert.Equal(DateTime.Now.Date.AddDays(-20), Config.LastSync);
+                Assert.Contains(DateTime.Now.Date.AddDays(-20).ToString("dd.MM.yyyy"), Camp<ToolStripItem>(form, "toolStripDropDownButton_LastSync").Text);
+                Interfata.Sincronizeaza(form);
+                Assert.NotNull(Interfata.Rand(form, "v_ian.xml"));
+                form.Close();
+            });
+        }
     }
 }
