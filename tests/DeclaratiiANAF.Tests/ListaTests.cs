@@ -97,6 +97,8 @@ namespace DeclaratiiANAF.Tests
                 Assert.Equal(3, bifate().Length);
                 Camp<ToolStripMenuItem>(form, "toolStripMenuItem_Deselecteaza").PerformClick();
                 Assert.Empty(bifate());
+                Camp<CheckBox>(form, "chk_SelectAll").Checked = true;
+                Assert.Equal(3, bifate().Length);
                 form.Close();
             });
         }
@@ -111,8 +113,12 @@ namespace DeclaratiiANAF.Tests
                 var form = Interfata.Deschide(folder);
                 Fisiere.Xml(folder, "c_mar.xml", Fisiere.D112("111", "Alfa SRL", 3, 2024));
                 Interfata.Asteapta(() => Interfata.Rand(form, "c_mar.xml") != null, 20);
-                File.Delete(Path.Combine(folder, "b_ian.xml"));
-                Interfata.Asteapta(() => Interfata.Rand(form, "b_ian.xml") == null, 20);
+                File.Move(Path.Combine(folder, "b_ian.xml"), Path.Combine(folder, "b_ian2.xml"));
+                Interfata.Asteapta(() => Interfata.Rand(form, "b_ian.xml") == null && Interfata.Rand(form, "b_ian2.xml") != null, 20);
+                File.Delete(Path.Combine(folder, "b_ian2.xml"));
+                Interfata.Asteapta(() => Interfata.Rand(form, "b_ian2.xml") == null, 20);
+                File.Delete(Path.Combine(folder, "a_feb.pdf"));
+                Interfata.Asteapta(() => Interfata.Rand(form, "a_feb.pdf")["declaratie_stare"].ToString() == "Fisierul nu mai exista pe disc!", 20);
                 Interfata.Sincronizeaza(form);
                 Assert.Equal(3, form.ds_Main.declaratii.Rows.Count);
                 form.Close();
