@@ -687,10 +687,18 @@ namespace DeclaratiiANAF.Forms
         #endregion
 
         #region Tiparire
+        /// <summary>
+        /// Imprimantele instalate; pe Linux le da "lpstat -e" (Mono le cere direct serverului CUPS).
+        /// </summary>
         internal static string[] GetImprimante()
         {
             try
             {
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    TaskResult rezultat = RuleazaProgram("lpstat", "-e", 30);
+                    return rezultat.Success ? rezultat.Message.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries) : new string[0];
+                }
                 return PrinterSettings.InstalledPrinters.Cast<string>().ToArray();
             }
             catch (Exception ex)
@@ -791,12 +799,26 @@ namespace DeclaratiiANAF.Forms
 
         #region Excel si FGO
         /// <summary>
-        /// DataGridViewEx nu are (inca) metoda de export; ExportColumns/HiddenColumns din designer
-        /// raman pentru ea.
+        /// Randurile afisate in lista merg intr-un fisier .xlsx, cu coloanele de export din designer
+        /// (ExportColumns, fara HiddenColumns); fisierul se deschide apoi.
         /// </summary>
         private void toolStripMenuItemCustomText_TopExcel_Click(object sender, EventArgs e)
         {
-            Form_MessageBox.Show("Exportul in Excel nu este disponibil: lista nu are metoda de export.", ESVGImage.Warning);
+            using (SaveFileDialog dialog = new SaveFileDialog { Filter = "Fisiere Excel (*.xlsx)|*.xlsx", InitialDirectory = CaleSistem(Settings.Default.CaleFolderDeclaratii), FileName = $"Declaratii_{DateTime.Now:yyyyMMdd}.xlsx" })
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+                try
+                {
+                    extendedDataGridView_Declaratii.ExportToExcel(dialog.FileName);
+                }
+                catch (Exception ex)
+                {
+                    Form_MessageBox.Show("Eroare la exportul in Excel: " + ex.Message, ESVGImage.Error);
+                    return;
+                }
+                DeschideInSistem(dialog.FileName);
+            }
         }
 
         private void toolStripMenuItemCustomText_TopFGO_Click(object sender, EventArgs e)

@@ -2,7 +2,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
+using ClosedXML.Excel;
 using ControlLibrary2015.Buttons;
 using ControlLibrary2015.Datagrids.Classes;
 
@@ -122,6 +124,34 @@ namespace ControlLibrary2015.Datagrids
             {
                 if (column is DataGridViewScrollBarHelperColumn && column.Visible != showHelperColumn)
                     column.Visible = showHelperColumn;
+            }
+        }
+
+        /// <summary>
+        /// Writes the visible rows to an .xlsx file (ClosedXML): the header row, then one row per
+        /// grid row. The columns are those bound to a name in Settings.ExportSettings.ExportColumns
+        /// (all bound columns while that list is empty), in display order, less the names in
+        /// HiddenColumns.
+        /// </summary>
+        public void ExportToExcel(string fileName)
+        {
+            DataGridViewExExportSettings export = Settings.ExportSettings;
+            List<DataGridViewColumn> columns = Columns.Cast<DataGridViewColumn>()
+                .Where(column => column.DataPropertyName != "" && (export.ExportColumns.Count == 0 || export.ExportColumns.Contains(column.DataPropertyName)) && !export.HiddenColumns.Contains(column.DataPropertyName))
+                .OrderBy(column => column.DisplayIndex).ToList();
+            using (XLWorkbook workbook = new XLWorkbook())
+            {
+                IXLWorksheet sheet = workbook.Worksheets.Add("Export");
+                for (int c = 0; c < columns.Count; c++)
+                    sheet.Cell(1, c + 1).Value = columns[c].HeaderText != "" ? columns[c].HeaderText : columns[c].DataPropertyName;
+                int r = 1;
+                foreach (DataGridViewRow row in Rows.Cast<DataGridViewRow>().Where(row => row.Visible))
+                {
+                    r++;
+                    for (int c = 0; c < columns.Count; c++)
+                        sheet.Cell(r, c + 1).Value = XLCellValue.FromObject(row.Cells[columns[c].Index].Value);
+                }
+                workbook.SaveAs(fileName);
             }
         }
 
