@@ -114,7 +114,7 @@ namespace DeclaratiiANAF.Classes
         }
 
         /// <summary>
-        /// Factura UBL: furnizorul da firma, data emiterii da luna si anul.
+        /// Factura UBL: furnizorul da firma, data emiterii da luna si anul, numarul da IDUnic.
         /// </summary>
         private static bool CitesteFactura(XmlDocument xmlDoc, IFileInfoPDF fileInfo)
         {
@@ -129,6 +129,8 @@ namespace DeclaratiiANAF.Classes
                 ?? furnizor.SelectSingleNode("cac:PartyLegalEntity/cbc:CompanyID", ns)?.InnerText ?? "";
             fileInfo.cif = Regex.Replace(cif, "^RO", "", RegexOptions.IgnoreCase).Trim();
             fileInfo.denumireFirma = furnizor.SelectSingleNode("cac:PartyLegalEntity/cbc:RegistrationName", ns)?.InnerText ?? "";
+            // Numarul facturii deosebeste facturile aceleiasi firme din aceeasi luna (nu sunt duplicate)
+            fileInfo.IDUnic = xmlDoc.DocumentElement.SelectSingleNode("cbc:ID", ns)?.InnerText.Trim();
             DateTime data = DateTime.ParseExact(dataEmitere.InnerText.Trim(), "yyyy-MM-dd", CultureInfo.InvariantCulture);
             fileInfo.luna = data.ToString("MM");
             fileInfo.an = data.ToString("yyyy");
