@@ -1,4 +1,5 @@
 // Stand-in for the maker's ControlLibrary2015 library, written from the program's calls.
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -31,6 +32,17 @@ namespace ControlLibrary2015.Menus
         public CustomText TextCustom { get; }
 
         public SVGImageSettings SVGImage { get; }
+
+        /// <summary>
+        /// Under the mouse the item raises DropDownOpening also while it has no drop-down items
+        /// yet, so a handler can fill the drop-down (for example the printers) as it opens.
+        /// </summary>
+        protected override void OnMouseEnter(EventArgs e)
+        {
+            if (IsOnDropDown && !HasDropDownItems && Enabled)
+                ShowDropDown();
+            base.OnMouseEnter(e);
+        }
     }
 
     /// <summary>
