@@ -194,7 +194,8 @@ namespace DeclaratiiANAF.Tests
                 var form = DeschideCuTreiBifate(folder);
                 var meniu = Camp<ToolStripMenuItem>(form, "toolStripMenuItemCustomText_TiparesteRecipisa");
                 form.extendedDataGridView_Declaratii.ContextMenuStrip.Show(form, 10, 10);
-                meniu.ShowDropDown();
+                // Mouse-ul ajunge pe "Tipareste recipisa": submeniul se umple cu imprimantele.
+                typeof(ToolStripItem).GetMethod("OnMouseEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(meniu, new object[] { EventArgs.Empty });
                 Assert.Equal(new[] { "Birou", "Contabilitate" }, meniu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
                 meniu.DropDownItems[1].PerformClick();
                 form.extendedDataGridView_Declaratii.ContextMenuStrip.Close();
@@ -283,9 +284,12 @@ namespace DeclaratiiANAF.Tests
                             Interfata.Asteapta(() => dialoguri.Mesaje.Count == 1);
                             Assert.Equal("Nu ati selectat nicio factura electronica!", dialoguri.Mesaje[0]);
                         }
+                        List<string> progres = new List<string>();
+                        Camp<BackgroundWorker>(form, "bgwUploadFGO").ProgressChanged += (s, e) => progres.Add(Camp<Label>(form, "lbl_InfoProgress").Text);
                         Apasa(form, "toolStripMenuItem_SelecteazaTot");
                         Apasa(form, "toolStripMenuItemCustomText_TopFGO");
                         AsteaptaWorker(form, "bgwUploadFGO");
+                        Assert.Equal(new[] { "FGO 1 / 2", "FGO 2 / 2" }, progres);
                         Assert.StartsWith("Factura F-1 a furnizorului RO111 a fost importata", Interfata.Rand(form, "f1.xml")["declaratie_stare"].ToString());
                         Assert.StartsWith("Factura F-2 a furnizorului RO111 a fost importata", Interfata.Rand(form, "f2.xml")["declaratie_stare"].ToString());
                         Assert.DoesNotContain("Factura", Interfata.Rand(form, "d112.xml")["declaratie_stare"].ToString());
