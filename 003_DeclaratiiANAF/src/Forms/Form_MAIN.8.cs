@@ -903,9 +903,11 @@ namespace DeclaratiiANAF.Forms
             using (Form_Setari setari = new Form_Setari())
                 if (setari.ShowDialog(this) != DialogResult.OK)
                     return;
-            Column_IDGhiseu.Visible = Settings.Default.ShowIDGhiseu;
-            if (Settings.Default.CaleFolderDeclaratii != folderDeclaratii)
-                RefreshData();
+            if (Settings.Default.CaleFolderDeclaratii == folderDeclaratii)
+                return;
+            // Folderul nou se citeste tot, nu doar subfolderele modificate dupa ultima sincronizare.
+            Config.LastSync = DateTime.MinValue;
+            RefreshData();
         }
 
         private void toolStripMenuItem_Ajutor_Click(object sender, EventArgs e)
