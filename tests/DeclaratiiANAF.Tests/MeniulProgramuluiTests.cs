@@ -309,5 +309,21 @@ class Pornire
                 Assert.Equal(DateTime.MinValue, Config.LastSync);
             });
         }
+
+        [Fact]
+        public void InchidereaInTimpulDescarcariiRecipiselorInchideFereastraCandSeTermina()
+        {
+            Interfata.GolesteBaza();
+            string folder = Fisiere.FolderNou();
+            Fisiere.Xml(folder, "a_ian.xml", Fisiere.D112("111", "Alfa SRL", 1, 2024));
+            Interfata.Ruleaza(() =>
+            {
+                Form_MAIN form = Interfata.Deschide(folder);
+                Meniu(form, "toolStripMenuItemCustomText_TopDescarcaRecipise").PerformClick();
+                form.Close();
+                Assert.False(form.IsDisposed);
+                Interfata.Asteapta(() => form.IsDisposed, 20);
+            });
+        }
     }
 }

@@ -613,6 +613,8 @@ namespace DeclaratiiANAF.Forms
             vistaButton_Recipisa.SVGImage.FillColor = System.Drawing.Color.Empty;
             toolStripMenuItemCustomText_TopFGO.Enabled = true;
             vistaButton_Meniu.Enabled = true;
+            if (_closeFormAfterWorkerIsDone)
+                Close();
         }
 
         private void SafeFileWalk_ExceptionHandler(Exception ex)
