@@ -80,6 +80,7 @@ namespace DeclaratiiANAF.Tests
             Process server = Process.Start(new ProcessStartInfo("/usr/bin/python3", $"\"{radacina}/stubs/actualizare/server.py\" \"{date}\"") { UseShellExecute = false });
             for (int i = 0; i < 100; i++)
             {
+                Assert.False(server.HasExited, "serverul de actualizari nu a pornit (adresa 127.0.0.3:443 ocupata?)");
                 try
                 {
                     using (new TcpClient("127.0.0.3", 443))
