@@ -96,11 +96,18 @@ namespace DeclaratiiANAF.Classes
                 TaskResult result = @global.IsCertificateOK();
                 if (!result.Success) return result;
                 string fisierRecipisa = Path.Combine(folder, Path.GetFileNameWithoutExtension(fisierDeclaratie) + "_recipisa.pdf");
-                using (WebClient client = new WebClient())
+                // Pagina recipisei cere certificatul ales; o autentificare refuzata sau un raspuns de
+                // eroare ajung in mesaj.
+                SPVHandler.SPVWebPage pagina = new SPVHandler.SPVWebPage
                 {
-                    byte[] continut = await client.DownloadDataTaskAsync(Anaf.UrlDescarcaRecipisa + "/ObtineRecipisa?numefisier=" + WebUtility.UrlEncode(DrDeclaratie["recipisa_id"].ToString().Trim()) + ".pdf");
-                    result = new SPVHandler().SaveFile(continut, fisierRecipisa);
-                }
+                    _url = Anaf.UrlDescarcaRecipisa + "/ObtineRecipisa?numefisier=" + WebUtility.UrlEncode(DrDeclaratie["recipisa_id"].ToString().Trim()) + ".pdf",
+                    cert = @global.SmartCard.SelectedCertificate,
+                    _method = "GET",
+                    _timeout = 60000
+                };
+                result = await pagina.Navigate();
+                if (!result.Success) return result;
+                result = new SPVHandler().SaveFile(pagina._byteArray, fisierRecipisa);
                 if (!result.Success) return result;
                 IFileInfoPDF recipisa = @global.ParseFile(fisierRecipisa, true);
                 @global.frmMain.SalveazaRecipisa(DrDeclaratie, fisierRecipisa, recipisa.stareRecipisa);

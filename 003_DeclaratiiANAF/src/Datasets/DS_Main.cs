@@ -597,8 +597,11 @@ namespace DeclaratiiANAF.Datasets
                 columnfirma = AddColumn("firma", typeof(string));
                 columnfisier = AddColumn("fisier", typeof(string));
                 columnis_ef = AddColumn("is_ef", typeof(short));
-                // Holds a System.Drawing.Image (red or normal PDF icon).
+                // Holds a System.Drawing.Image (red or normal PDF icon). Randurile abia citite din baza
+                // de date au icoana rosie pana cand GetMesajeSPVFromDataBase o alege: grila din Mono nu
+                // poate desena o imagine DBNull.
                 columnimagine = AddColumn("imagine", typeof(object));
+                columnimagine.DefaultValue = DeclaratiiANAF.Classes.@global.bmp_PdfRed;
 
                 Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { columnid }, true));
                 columnid.Unique = true;

@@ -571,7 +571,7 @@ namespace DeclaratiiANAF.Forms
             bool isEFact = drvMesajSPV["is_ef"].ParseBoolObject();
             // data_creare is parsed with the application's culture, and the same culture has to be
             // used wherever the name is built.
-            DateTime date = DateTime.Parse(drvMesajSPV["data_creare"].ToString(), DeclaratiiANAF.Classes.@global.ci);
+            DateTime date = DateTime.Parse(Convert.ToString(drvMesajSPV["data_creare"], DeclaratiiANAF.Classes.@global.ci), DeclaratiiANAF.Classes.@global.ci);
             string fileName;
             if (isEFact)
             {
@@ -588,7 +588,7 @@ namespace DeclaratiiANAF.Forms
         {
             string id = drvMesajSPV["id"].ToString().Trim();
             string cui = drvMesajSPV["cui"].ToString().Trim();
-            DateTime date = DateTime.Parse(drvMesajSPV["data_creare"].ToString(), DeclaratiiANAF.Classes.@global.ci);
+            DateTime date = DateTime.Parse(Convert.ToString(drvMesajSPV["data_creare"], DeclaratiiANAF.Classes.@global.ci), DeclaratiiANAF.Classes.@global.ci);
             string fileName = GetNumeMesajSPV(drvMesajSPV.Row);
             TaskResult tResult = new TaskResult();
             // An e-invoice reply is downloaded through OAuth2 or through the certificate,

@@ -35,11 +35,12 @@ namespace DeclaratiiANAF.Forms
     {
         #region Adrese
         /// <summary>
-        /// Portalul ANAF de declaratii (aceeasi baza ca Anaf._mainAnafURL): PDF-ul semnat se trimite
-        /// prin POST multipart/form-data, in campul "fisier". Raspunsul (text sau HTML) contine
-        /// "index de incarcare: NNN"; NNN este numarul de inregistrare (recipisa_id).
+        /// Portalul ANAF de declaratii (aceeasi baza ca Anaf._mainAnafURL): dupa autentificare pagina
+        /// lui arata formularul displayFile.do (semnul folosit de Anaf.OpenAnafAccountPage), unde PDF-ul
+        /// semnat se trimite prin POST multipart/form-data, in campul "fisier". Raspunsul (text sau
+        /// HTML) contine "index de incarcare: NNN"; NNN este numarul de inregistrare (recipisa_id).
         /// </summary>
-        private const string UrlDepunereDeclaratie = "https://decl.anaf.mfinante.gov.ro/WebDeclaratii/DepunereDeclaratie";
+        private const string UrlDepunereDeclaratie = "https://decl.anaf.mfinante.gov.ro/WebDeclaratii/displayFile.do";
         /// <summary>
         /// FGO primeste XML-ul facturii prin POST (application/xml); raspunsul merge in starea randului.
         /// </summary>
@@ -480,6 +481,9 @@ namespace DeclaratiiANAF.Forms
                 {
                     ArataProgresSPV(1, "descarcare mesaje SPV");
                     TaskResult spv = GetMesajeSPVFromANAF(cancelToken.Token).Result;
+                    // Firmele cerute la e-Factura sunt cele din mesajele incarcate, deci si din cele abia descarcate.
+                    InvokeOnMainThread(new Action(() => ds_Main.mesaje_spv.Clear()));
+                    GetMesajeSPVFromDataBase();
                     ArataProgresSPV(2, "descarcare mesaje e-Factura");
                     TaskResult eFactura = GetMesajeEFacturaFromANAF(cancelToken.Token).Result;
                     // Eroarea SPV a fost aratata deja; a doua, de obicei aceeasi, nu se mai arata.
