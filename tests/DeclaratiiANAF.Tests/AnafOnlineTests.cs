@@ -188,7 +188,7 @@ namespace DeclaratiiANAF.Tests
 
                 DeschideTabulSPV(form);
                 ActualizeazaSPV(form);
-                Assert.Equal(new[] { "Alegeti certificatul digital!", "Alegeti certificatul digital!" }, mesaje);
+                Assert.Equal(Enumerable.Repeat("Alegeti certificatul digital!", 3), mesaje);
 
                 Apasa(form, "toolStripButton_AlegeCertificat_Click");
                 Assert.Equal(ServerAnaf.Certificat().Thumbprint, @global.SmartCard.SelectedCertificate.Thumbprint);
@@ -260,7 +260,6 @@ namespace DeclaratiiANAF.Tests
                 Form_MAIN form = DeschideCuDeclaratii(out _);
                 AlegeCertificatulSiDepune(form);
                 DeschideTabulSPV(form);
-                ActualizeazaSPV(form);
                 Assert.Empty(mesaje);
                 // Serverul tine si ce au depus celelalte teste; ale acestuia se recunosc dupa numere.
                 List<string> depuse = form.ds_Main.declaratii.Rows.Cast<DataRow>().Select(dr => dr["recipisa_id"].ToString()).ToList();
@@ -283,7 +282,10 @@ namespace DeclaratiiANAF.Tests
                 string cale = form.GetNumeMesajSPV(mesaj);
                 Assert.Equal(cale, mesaj["fisier"]);
                 Assert.Equal(ETipDocument.Recipisa, @global.ParseFile(cale, true).TipDocument);
-                Interfata.Asteapta(() => File.ReadAllText(Environment.GetEnvironmentVariable("OPENER_LOG")).Contains(Path.GetFullPath(cale.Replace('\\', '/'))));
+                string jurnal = Environment.GetEnvironmentVariable("OPENER_LOG");
+                Interfata.Asteapta(() => File.ReadAllText(jurnal).Contains(Path.GetFullPath(cale.Replace('\\', '/'))));
+                Apasa(form, "toolStripMenuItemCustomText_DeschideFolderMesaj_Click");
+                Interfata.Asteapta(() => File.ReadAllLines(jurnal).Contains(Path.GetDirectoryName(Path.GetFullPath(cale.Replace('\\', '/')))));
 
                 // Un mesaj care nu mai este la ANAF dispare numai la descarcarea completa.
                 form.ds_Main.mesaje_spv.Clear();
@@ -316,7 +318,6 @@ namespace DeclaratiiANAF.Tests
                 @global.SmartCard.SelectedCertificate = null;
                 Settings.Default.UseOauth2 = true;
                 DeschideTabulSPV(form);
-                ActualizeazaSPV(form);
                 Assert.Equal(new[] { "Alegeti certificatul digital!" }, mesaje);
                 DataRow mesaj = form.ds_Main.mesaje_spv.Rows.Cast<DataRow>().Single(dr => dr["id_solicitare"].ToString() == Interfata.Rand(form, "factura_f1.xml")["recipisa_id"].ToString());
                 Assert.Equal("FACTURA TRIMISA", mesaj["tip"].ToString().Trim());

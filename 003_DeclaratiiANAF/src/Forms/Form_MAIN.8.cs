@@ -464,10 +464,11 @@ namespace DeclaratiiANAF.Forms
 
         #region SPV
         /// <summary>
-        /// Ruleaza pe un fir de lucru: incarca mesajele din baza de date cand lista este goala, la
-        /// cerere le descarca de la ANAF (SPV si e-Factura) si le reincarca, apoi umple filtrele.
+        /// Ruleaza pe un fir de lucru: incarca mesajele din baza de date cand lista este goala, le
+        /// descarca de la ANAF (SPV si e-Factura) si le reincarca, apoi umple filtrele. La prima
+        /// deschidere a tabului (laCerere false) lista din baza de date se arata inainte de descarcare.
         /// </summary>
-        private void RefreshDateSPV(bool fromAnaf)
+        private void RefreshDateSPV(bool laCerere)
         {
             if (cancelToken != null)
                 return;
@@ -477,22 +478,21 @@ namespace DeclaratiiANAF.Forms
                 ArataProgresSPV(0, "citire mesaje din baza de date");
                 if (ds_Main.mesaje_spv.Count == 0)
                     GetMesajeSPVFromDataBase();
-                if (fromAnaf)
-                {
-                    ArataProgresSPV(1, "descarcare mesaje SPV");
-                    TaskResult spv = GetMesajeSPVFromANAF(cancelToken.Token).Result;
-                    // Firmele cerute la e-Factura sunt cele din mesajele incarcate, deci si din cele abia descarcate.
-                    InvokeOnMainThread(new Action(() => ds_Main.mesaje_spv.Clear()));
-                    GetMesajeSPVFromDataBase();
-                    ArataProgresSPV(2, "descarcare mesaje e-Factura");
-                    TaskResult eFactura = GetMesajeEFacturaFromANAF(cancelToken.Token).Result;
-                    // Eroarea SPV a fost aratata deja; a doua, de obicei aceeasi, nu se mai arata.
-                    if (spv.Success && !eFactura.Success && eFactura.Message != "")
-                        InvokeOnMainThread(new Action(() => Form_MessageBox.Show(eFactura.Message, ESVGImage.Error)));
-                    ArataProgresSPV(3, "citire mesaje din baza de date");
-                    InvokeOnMainThread(new Action(() => ds_Main.mesaje_spv.Clear()));
-                    GetMesajeSPVFromDataBase();
-                }
+                if (!laCerere)
+                    InvokeOnMainThread(new Action(CompleteazaFiltreSPV));
+                ArataProgresSPV(1, "descarcare mesaje SPV");
+                TaskResult spv = GetMesajeSPVFromANAF(cancelToken.Token).Result;
+                // Firmele cerute la e-Factura sunt cele din mesajele incarcate, deci si din cele abia descarcate.
+                InvokeOnMainThread(new Action(() => ds_Main.mesaje_spv.Clear()));
+                GetMesajeSPVFromDataBase();
+                ArataProgresSPV(2, "descarcare mesaje e-Factura");
+                TaskResult eFactura = GetMesajeEFacturaFromANAF(cancelToken.Token).Result;
+                // Eroarea SPV a fost aratata deja; a doua, de obicei aceeasi, nu se mai arata.
+                if (spv.Success && !eFactura.Success && eFactura.Message != "")
+                    InvokeOnMainThread(new Action(() => Form_MessageBox.Show(eFactura.Message, ESVGImage.Error)));
+                ArataProgresSPV(3, "citire mesaje din baza de date");
+                InvokeOnMainThread(new Action(() => ds_Main.mesaje_spv.Clear()));
+                GetMesajeSPVFromDataBase();
                 InvokeOnMainThread(new Action(CompleteazaFiltreSPV));
             }
             catch (Exception ex)
