@@ -62,7 +62,7 @@ namespace DeclaratiiANAF.Tests
     /// Lucrul online cu ANAF (certificatul, depunerea, recipisele, SPV si e-Factura) prin handlerele
     /// ferestrei, pe serverul inlocuitor.
     /// </summary>
-    public class AnafOnlineTests : IClassFixture<ServerAnaf>
+    public class AnafOnlineTests : IClassFixture<ServerAnaf>, IDisposable
     {
         private readonly ServerAnaf server;
         private static readonly List<string> mesaje = new List<string>();
@@ -74,6 +74,19 @@ namespace DeclaratiiANAF.Tests
             Settings.Default.UseOauth2 = false;
             @global.SmartCard.SelectedCertificate = null;
             mesaje.Clear();
+        }
+
+        /// <summary>
+        /// Ceasul care raspunde dialogurilor se opreste dupa fiecare test (firul interfetei este al
+        /// tuturor testelor).
+        /// </summary>
+        public void Dispose()
+        {
+            Interfata.Ruleaza(() =>
+            {
+                raspunsDialoguri?.Dispose();
+                raspunsDialoguri = null;
+            });
         }
 
         /// <summary>

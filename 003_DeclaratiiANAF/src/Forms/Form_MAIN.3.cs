@@ -43,8 +43,8 @@ namespace DeclaratiiANAF.Forms
                 }));
                 Functions.CloseConnection(cmd.Connection);
                 // This runs before the icons are set, so rows linked here get the normal icon and
-                // not the red one.
-                AsociazaMesajeCuFisiereleDejaExistente();
+                // not the red one. It changes the grid's rows, so it runs on the UI thread too.
+                InvokeOnMainThread(new Action(AsociazaMesajeCuFisiereleDejaExistente));
                 InvokeOnMainThread(new Action(() =>
                 {
                     // A red PDF icon marks a row whose "fisier" is empty or points to a file that
