@@ -597,9 +597,9 @@ namespace DeclaratiiANAF.Datasets
                 columnfirma = AddColumn("firma", typeof(string));
                 columnfisier = AddColumn("fisier", typeof(string));
                 columnis_ef = AddColumn("is_ef", typeof(short));
-                // Holds a System.Drawing.Image (red or normal PDF icon). Randurile abia citite din baza
-                // de date au icoana rosie pana cand GetMesajeSPVFromDataBase o alege: grila din Mono nu
-                // poate desena o imagine DBNull.
+                // Holds a System.Drawing.Image (red or normal PDF icon). Rows just read from the
+                // database show the red icon until GetMesajeSPVFromDataBase picks theirs: Mono's
+                // grid cannot paint a DBNull image.
                 columnimagine = AddColumn("imagine", typeof(object));
                 columnimagine.DefaultValue = DeclaratiiANAF.Classes.@global.bmp_PdfRed;
 
