@@ -103,7 +103,7 @@ namespace DeclaratiiANAF.Tests
                 {
                     if (dialog is Form_MessageBox)
                     {
-                        mesaje.Add(dialog.Controls.Find("label_Message", true)[0].Text);
+                        mesaje.Add(Interfata.TextMesaj((Form_MessageBox)dialog));
                         dialog.Close();
                     }
                     else if (dialog is Form_AlegeDinLista)

@@ -8,6 +8,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
+using ControlLibrary2015.Forms;
 using DeclaratiiANAF.Classes;
 using DeclaratiiANAF.Forms;
 using DeclaratiiANAF.Properties;
@@ -84,28 +85,12 @@ namespace DeclaratiiANAF.Tests
         }
 
         /// <summary>
-        /// Cand apare fereastra care se potriveste (de obicei un dialog modal), ruleaza actiunea pe ea.
-        /// </summary>
-        private static void LaDeschidere(Func<Form, bool> potrivire, Action<Form> actiune)
-        {
-            var ceas = new Timer { Interval = 100 };
-            ceas.Tick += (sender, e) =>
-            {
-                Form fereastra = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && potrivire(f));
-                if (fereastra == null) return;
-                ceas.Dispose();
-                actiune(fereastra);
-            };
-            ceas.Start();
-        }
-
-        /// <summary>
         /// Inchide urmatoarea caseta de mesaj si ii intoarce textul.
         /// </summary>
         private static Func<string> Mesaj()
         {
             string text = null;
-            LaDeschidere(f => f.GetType().Name == "Form_MessageBox", f => { text = f.Controls.Find("label_Message", true)[0].Text; f.Close(); });
+            Interfata.LaDeschidere<Form_MessageBox>(f => { text = Interfata.TextMesaj(f); f.Close(); });
             return () => text;
         }
 
@@ -173,7 +158,7 @@ namespace DeclaratiiANAF.Tests
                     Settings.Default.CaleFolderDukIntegrator = "";
                     bool setariDeschise = false;
                     Func<string> mesaj = Mesaj();
-                    LaDeschidere(f => f is Form_Setari, f => { setariDeschise = true; f.Close(); });
+                    Interfata.LaDeschidere<Form_Setari>(f => { setariDeschise = true; f.Close(); });
                     Apasa(form, "vistaButton_Valideaza_Click");
                     Assert.Equal("Alegeti calea catre programul DUKIntegrator.", mesaj());
                     Assert.True(setariDeschise);
@@ -218,7 +203,7 @@ namespace DeclaratiiANAF.Tests
                     {
                         var form = Interfata.Deschide(Fisiere.FolderNou());
                         bool inchis = false;
-                        LaDeschidere(f => f is Form_DukUpdate, f =>
+                        Interfata.LaDeschidere<Form_DukUpdate>(f =>
                         {
                             var grila = Camp<DataGridView>(f, "extendedDataGridView1");
                             listate = grila.Rows.Cast<DataGridViewRow>().Select(r => ((DeclaratieDuk)r.DataBoundItem).Nume).ToArray();

@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using ControlLibrary2015.Forms;
 using DeclaratiiANAF.Classes;
 using DeclaratiiANAF.Forms;
 using DeclaratiiANAF.Properties;
@@ -118,9 +119,9 @@ namespace DeclaratiiANAF.Tests
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
             {
-                foreach (Form caseta in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "Form_MessageBox").ToList())
+                foreach (Form_MessageBox caseta in Application.OpenForms.OfType<Form_MessageBox>().ToList())
                 {
-                    mesaje.Add(string.Join("\n", Texte(caseta).Where(t => t != "OK")));
+                    mesaje.Add(TextMesaj(caseta));
                     caseta.Close();
                 }
             };
@@ -130,13 +131,25 @@ namespace DeclaratiiANAF.Tests
             return mesaje;
         }
 
-        private static IEnumerable<string> Texte(Control control)
+        public static string TextMesaj(Form_MessageBox caseta)
         {
-            foreach (Control copil in control.Controls)
+            return caseta.Controls.Find("label_Message", true)[0].Text;
+        }
+
+        /// <summary>
+        /// Cand se deschide o fereastra de tipul T (de obicei un dialog modal), ruleaza actiunea pe ea.
+        /// </summary>
+        public static void LaDeschidere<T>(Action<T> actiune) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
             {
-                if (copil is Label) yield return copil.Text;
-                foreach (string text in Texte(copil)) yield return text;
-            }
+                T fereastra = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (fereastra == null) return;
+                timer.Dispose();
+                actiune(fereastra);
+            };
+            timer.Start();
         }
 
         public static DataRow Rand(Form_MAIN form, string numeFisier)

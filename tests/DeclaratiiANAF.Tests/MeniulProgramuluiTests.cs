@@ -33,30 +33,14 @@ namespace DeclaratiiANAF.Tests
         }
 
         /// <summary>
-        /// Cand se deschide o fereastra de tipul T (o caseta modala), ruleaza actiunea pe ea.
-        /// </summary>
-        private static void LaDeschidere<T>(Action<T> actiune) where T : Form
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
-            {
-                T fereastra = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (fereastra == null) return;
-                timer.Dispose();
-                actiune(fereastra);
-            };
-            timer.Start();
-        }
-
-        /// <summary>
         /// Apasa comanda din meniu si intoarce textul casetei de mesaj pe care o arata (o inchide).
         /// </summary>
         private static string Mesaj(Form_MAIN form, string comanda)
         {
             string mesaj = null;
-            LaDeschidere<Form_MessageBox>(caseta =>
+            Interfata.LaDeschidere<Form_MessageBox>(caseta =>
             {
-                mesaj = caseta.Controls.Find("label_Message", true)[0].Text;
+                mesaj = Interfata.TextMesaj(caseta);
                 caseta.Close();
             });
             Meniu(form, comanda).PerformClick();
@@ -175,7 +159,7 @@ class Pornire
                 {
                     Form_MAIN form = Interfata.Deschide(folderVechi);
                     string[] valori = null;
-                    LaDeschidere<Form_Setari>(setari =>
+                    Interfata.LaDeschidere<Form_Setari>(setari =>
                     {
                         valori = new[] { "txt_CaleFolderDeclaratii", "txt_CaleFolderDukIntegrator", "chk_UseOauth2", "chk_DescarcareAutomataRecipise" }
                             .Select(nume => setari.Controls.Find(nume, true)[0]).Select(c => c is CheckBox chk ? chk.Checked.ToString() : c.Text).ToArray();

@@ -68,7 +68,7 @@ namespace DeclaratiiANAF.Tests
                         List<Control> controale = Controale(fereastra).ToList();
                         if (fereastra is Form_MessageBox)
                         {
-                            Mesaje.Add(controale.Single(c => c.Name == "label_Message").Text);
+                            Mesaje.Add(Interfata.TextMesaj((Form_MessageBox)fereastra));
                             fereastra.Close();
                         }
                         else
