@@ -119,7 +119,7 @@ namespace DeclaratiiANAF.Tests
 
         private static object Camp(Form_MAIN form, string nume)
         {
-            return typeof(Form_MAIN).GetField(nume, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+            return Interfata.Camp<object>(form, nume);
         }
 
         private static object Apasa(Form_MAIN form, string handler, params object[] argumente)

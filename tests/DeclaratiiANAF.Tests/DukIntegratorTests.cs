@@ -94,18 +94,13 @@ namespace DeclaratiiANAF.Tests
             return () => text;
         }
 
-        private static T Camp<T>(object obiect, string nume)
-        {
-            return (T)obiect.GetType().GetField(nume, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(obiect);
-        }
-
         /// <summary>
         /// Apasa butonul (handlerul lui, cum il leaga designerul) si asteapta sfarsitul rularii DUKIntegrator.
         /// </summary>
         private static void Apasa(Form_MAIN form, string handler)
         {
             typeof(Form_MAIN).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
-            Interfata.Asteapta(() => Camp<ToolStripStatusLabel>(form, "toolStripStatusLabel_Info").Text == "");
+            Interfata.Asteapta(() => Interfata.Camp<ToolStripStatusLabel>(form, "toolStripStatusLabel_Info").Text == "");
         }
 
         [Fact]
@@ -132,8 +127,8 @@ namespace DeclaratiiANAF.Tests
                 Assert.Equal(1, Convert.ToInt32(pdf["is_valid"]));
                 Assert.Equal(0, Convert.ToInt32(pdf["is_signed"]));
 
-                Camp<Button>(form, "vistaButton_CreeazaPdfSemnat").PerformClick();
-                Interfata.Asteapta(() => Camp<ToolStripStatusLabel>(form, "toolStripStatusLabel_Info").Text == "");
+                Interfata.Camp<Button>(form, "vistaButton_CreeazaPdfSemnat").PerformClick();
+                Interfata.Asteapta(() => Interfata.Camp<ToolStripStatusLabel>(form, "toolStripStatusLabel_Info").Text == "");
                 Assert.Equal(1, Convert.ToInt32(Interfata.Rand(form, "bun.pdf")["is_signed"]));
                 Assert.Same(@global.bmp_PdfSigned, Interfata.Rand(form, "bun.pdf")["imagine"]);
                 Assert.Equal(3, form.ds_Main.declaratii.Rows.Count);
@@ -205,16 +200,16 @@ namespace DeclaratiiANAF.Tests
                         bool inchis = false;
                         Interfata.LaDeschidere<Form_DukUpdate>(f =>
                         {
-                            var grila = Camp<DataGridView>(f, "extendedDataGridView1");
+                            var grila = Interfata.Camp<DataGridView>(f, "extendedDataGridView1");
                             listate = grila.Rows.Cast<DataGridViewRow>().Select(r => ((DeclaratieDuk)r.DataBoundItem).Nume).ToArray();
                             // Se bifeaza D300 (noua) si D394 (lipsa), cu un clic pe coloana de bifare; D406 ramane.
                             foreach (string nume in new[] { "D300", "D394" })
                                 f.GetType().GetMethod("extendedDataGridView1_CellClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                                    .Invoke(f, new object[] { grila, new DataGridViewCellEventArgs(Camp<DataGridViewColumn>(f, "Column_Use").Index, Array.IndexOf(listate, nume)) });
-                            Camp<Button>(f, "btn_Descarca").PerformClick();
+                                    .Invoke(f, new object[] { grila, new DataGridViewCellEventArgs(Interfata.Camp<DataGridViewColumn>(f, "Column_Use").Index, Array.IndexOf(listate, nume)) });
+                            Interfata.Camp<Button>(f, "btn_Descarca").PerformClick();
                             inchis = true;
                         });
-                        Camp<ToolStripMenuItem>(form, "toolStripMenuItemCustomText_CheckDukIntegrator").PerformClick();
+                        Interfata.Camp<ToolStripMenuItem>(form, "toolStripMenuItemCustomText_CheckDukIntegrator").PerformClick();
                         Interfata.Asteapta(() => inchis);
                         form.Close();
                     });

@@ -131,6 +131,12 @@ namespace DeclaratiiANAF.Tests
             return mesaje;
         }
 
+        /// <summary>Un camp al ferestrei (controalele designerului sunt private).</summary>
+        public static T Camp<T>(object obiect, string nume)
+        {
+            return (T)obiect.GetType().GetField(nume, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(obiect);
+        }
+
         public static string TextMesaj(Form_MessageBox caseta)
         {
             return caseta.Controls.Find("label_Message", true)[0].Text;

@@ -15,14 +15,9 @@ namespace DeclaratiiANAF.Tests
     /// </summary>
     public class ListaTests
     {
-        private static T Camp<T>(Form_MAIN form, string nume)
-        {
-            return (T)typeof(Form_MAIN).GetField(nume, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
-        }
-
         private static void Alege(Form_MAIN form, string combo, object valoare)
         {
-            var cbo = Camp<ComboBox>(form, combo);
+            var cbo = Interfata.Camp<ComboBox>(form, combo);
             cbo.SelectedValue = valoare;
             typeof(Form_MAIN).GetMethod("comboBox_SelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { cbo, EventArgs.Empty });
         }
@@ -34,7 +29,7 @@ namespace DeclaratiiANAF.Tests
 
         private static string Numar(Form_MAIN form)
         {
-            return Camp<ToolStripStatusLabel>(form, "toolStripStatusLabel_Count").Text;
+            return Interfata.Camp<ToolStripStatusLabel>(form, "toolStripStatusLabel_Count").Text;
         }
 
         private static string FolderCuDeclaratii()
@@ -89,15 +84,15 @@ namespace DeclaratiiANAF.Tests
             {
                 var form = Interfata.Deschide(folder);
                 Func<string[]> bifate = () => form.ds_Main.declaratii.Rows.Cast<DataRow>().Where(r => (bool)r["use"]).Select(r => Path.GetFileName(r["declaratie_fisier"].ToString().Replace('\\', '/'))).OrderBy(n => n).ToArray();
-                Camp<ToolStripMenuItem>(form, "toolStripMenuItem_Nedepuse").PerformClick();
+                Interfata.Camp<ToolStripMenuItem>(form, "toolStripMenuItem_Nedepuse").PerformClick();
                 Assert.Equal(new[] { "a_ian.xml", "b_ian.xml" }, bifate());
-                Camp<ToolStripMenuItem>(form, "toolStripMenuItem_Depuse").PerformClick();
+                Interfata.Camp<ToolStripMenuItem>(form, "toolStripMenuItem_Depuse").PerformClick();
                 Assert.Equal(new[] { "a_feb.pdf" }, bifate());
-                Camp<ToolStripMenuItem>(form, "toolStripMenuItem_SelecteazaTot").PerformClick();
+                Interfata.Camp<ToolStripMenuItem>(form, "toolStripMenuItem_SelecteazaTot").PerformClick();
                 Assert.Equal(3, bifate().Length);
-                Camp<ToolStripMenuItem>(form, "toolStripMenuItem_Deselecteaza").PerformClick();
+                Interfata.Camp<ToolStripMenuItem>(form, "toolStripMenuItem_Deselecteaza").PerformClick();
                 Assert.Empty(bifate());
-                Camp<CheckBox>(form, "chk_SelectAll").Checked = true;
+                Interfata.Camp<CheckBox>(form, "chk_SelectAll").Checked = true;
                 Assert.Equal(3, bifate().Length);
                 form.Close();
             });
@@ -136,7 +131,7 @@ namespace DeclaratiiANAF.Tests
                 Alege(form, "cbo_FiltruDepus", "is_online=0");
                 Alege(form, "cbo_FiltruFirma", "222");
                 Fisiere.Xml(folder, "b_ian.xml", Fisiere.D300("222", "Beta SA", 6, 2023));
-                Camp<ToolStripMenuItem>(form, "toolStripMenuItemCustomText_ReanalizeazaFisier").PerformClick();
+                Interfata.Camp<ToolStripMenuItem>(form, "toolStripMenuItemCustomText_ReanalizeazaFisier").PerformClick();
                 Assert.Equal("06", Interfata.Rand(form, "b_ian.xml")["luna"]);
                 form.Close();
             });
@@ -144,14 +139,14 @@ namespace DeclaratiiANAF.Tests
     
         private static void Pozitioneaza(Form_MAIN form, string numeFisier)
         {
-            var bs = Camp<BindingSource>(form, "bs_Declaratii");
+            var bs = Interfata.Camp<BindingSource>(form, "bs_Declaratii");
             bs.Position = bs.List.Cast<DataRowView>().ToList().FindIndex(r => r.Row == Interfata.Rand(form, numeFisier));
         }
 
         /// <summary>Butoanele ascunse de designer nu raspund la PerformClick: se cheama handlerul lor.</summary>
         private static void Clic(Form_MAIN form, string buton)
         {
-            typeof(Form_MAIN).GetMethod(buton + "_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { Camp<Button>(form, buton), EventArgs.Empty });
+            typeof(Form_MAIN).GetMethod(buton + "_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { Interfata.Camp<Button>(form, buton), EventArgs.Empty });
         }
 
         /// <summary>Ce a primit inlocuitorul xdg-open (un singur apel); jurnalul se goleste.</summary>
@@ -175,23 +170,23 @@ namespace DeclaratiiANAF.Tests
                 var form = Interfata.Deschide(folder);
                 string radacina = Path.GetFullPath(folder);
                 Pozitioneaza(form, "a_feb.pdf");
-                Camp<ToolStripMenuItem>(form, "toolStripMenuItem_DeschideFisier").PerformClick();
+                Interfata.Camp<ToolStripMenuItem>(form, "toolStripMenuItem_DeschideFisier").PerformClick();
                 Assert.Equal(Path.Combine(radacina, "a_feb.pdf"), Deschis());
-                Camp<ToolStripMenuItem>(form, "toolStripMenuItemCustomText_DeschideFolderDeclaratie").PerformClick();
+                Interfata.Camp<ToolStripMenuItem>(form, "toolStripMenuItemCustomText_DeschideFolderDeclaratie").PerformClick();
                 Assert.Equal(radacina, Deschis());
-                Camp<Button>(form, "vistaButton_Recipisa").PerformClick();
+                Interfata.Camp<Button>(form, "vistaButton_Recipisa").PerformClick();
                 Assert.Equal(Path.Combine(radacina, "rec_a_feb.pdf"), Deschis());
-                Camp<ToolStripMenuItem>(form, "toolStripMenuItemCustomText_DeschideFolderRecipisa").PerformClick();
+                Interfata.Camp<ToolStripMenuItem>(form, "toolStripMenuItemCustomText_DeschideFolderRecipisa").PerformClick();
                 Assert.Equal(radacina, Deschis());
-                Camp<ToolStripMenuItem>(form, "toolStripMenuItemCustomText_DeschidePaginaRecipisa").PerformClick();
+                Interfata.Camp<ToolStripMenuItem>(form, "toolStripMenuItemCustomText_DeschidePaginaRecipisa").PerformClick();
                 Assert.Equal(Anaf.UrlDescarcaRecipisa, Deschis());
                 Clic(form, "vistaButton_BrowseFolder");
                 Assert.Equal(radacina, Deschis());
 
                 Pozitioneaza(form, "a_ian.xml");
-                var mesaje = Interfata.Mesaje(() => Camp<Button>(form, "vistaButton_Recipisa").PerformClick());
+                var mesaje = Interfata.Mesaje(() => Interfata.Camp<Button>(form, "vistaButton_Recipisa").PerformClick());
                 Assert.Equal(new[] { "Declaratia nu are recipisa descarcata!" }, mesaje);
-                mesaje = Interfata.Mesaje(() => Camp<ToolStripMenuItem>(form, "toolStripMenuItemCustomText_DeschidePaginaRecipisa").PerformClick());
+                mesaje = Interfata.Mesaje(() => Interfata.Camp<ToolStripMenuItem>(form, "toolStripMenuItemCustomText_DeschidePaginaRecipisa").PerformClick());
                 Assert.Equal(new[] { "Declaratia nu are numar de inregistrare!" }, mesaje);
                 Clic(form, "vistaButton_OpenFile");
                 Assert.Equal(Path.Combine(radacina, "a_ian.xml"), Deschis());
@@ -207,8 +202,8 @@ namespace DeclaratiiANAF.Tests
             Interfata.Ruleaza(() =>
             {
                 var form = Interfata.Deschide(folder);
-                var meniu = Camp<ContextMenuStrip>(form, "contextMenuStrip_OperatiiDeclaratie");
-                Func<string, bool> activ = nume => Camp<ToolStripMenuItem>(form, nume).Enabled;
+                var meniu = Interfata.Camp<ContextMenuStrip>(form, "contextMenuStrip_OperatiiDeclaratie");
+                Func<string, bool> activ = nume => Interfata.Camp<ToolStripMenuItem>(form, nume).Enabled;
                 Action deschide = () => typeof(Form_MAIN).GetMethod("contextMenuStrip_Declaratie_Opening", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { meniu, new System.ComponentModel.CancelEventArgs() });
                 Pozitioneaza(form, "a_feb.pdf");
                 deschide();
@@ -237,9 +232,9 @@ namespace DeclaratiiANAF.Tests
             {
                 var form = Interfata.Deschide(folder);
                 Assert.Null(Interfata.Rand(form, "v_ian.xml"));
-                var alegere = Camp<DateTimePicker>(form, "dateTimePicker_LastSync");
+                var alegere = Interfata.Camp<DateTimePicker>(form, "dateTimePicker_LastSync");
                 Action alege = () => typeof(Form_MAIN).GetMethod("dateTimePicker_LastSync_CloseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { alegere, EventArgs.Empty });
-                Camp<ToolStripItem>(form, "toolStripDropDownButton_LastSync").PerformClick();
+                Interfata.Camp<ToolStripItem>(form, "toolStripDropDownButton_LastSync").PerformClick();
                 Assert.Equal(DateTime.Now.Date, alegere.Value.Date);
                 alegere.Value = DateTime.Now.Date.AddDays(1);
                 alege();
@@ -247,7 +242,7 @@ namespace DeclaratiiANAF.Tests
                 alegere.Value = DateTime.Now.Date.AddDays(-20);
                 alege();
                 Assert.Equal(DateTime.Now.Date.AddDays(-20), Config.LastSync);
-                Assert.Contains(DateTime.Now.Date.AddDays(-20).ToString("dd.MM.yyyy"), Camp<ToolStripItem>(form, "toolStripDropDownButton_LastSync").Text);
+                Assert.Contains(DateTime.Now.Date.AddDays(-20).ToString("dd.MM.yyyy"), Interfata.Camp<ToolStripItem>(form, "toolStripDropDownButton_LastSync").Text);
                 Interfata.Sincronizeaza(form);
                 Assert.NotNull(Interfata.Rand(form, "v_ian.xml"));
                 form.Close();

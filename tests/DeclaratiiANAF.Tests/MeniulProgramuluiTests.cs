@@ -29,7 +29,7 @@ namespace DeclaratiiANAF.Tests
 
         private static ToolStripItem Meniu(Form_MAIN form, string nume)
         {
-            return (ToolStripItem)typeof(Form_MAIN).GetField(nume, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+            return Interfata.Camp<ToolStripItem>(form, nume);
         }
 
         /// <summary>

@@ -22,14 +22,9 @@ namespace DeclaratiiANAF.Tests
     /// </summary>
     public class TrimitereTests
     {
-        private static T Camp<T>(Form_MAIN form, string nume)
-        {
-            return (T)typeof(Form_MAIN).GetField(nume, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
-        }
-
         private static void Apasa(Form_MAIN form, string item)
         {
-            Camp<ToolStripItem>(form, item).PerformClick();
+            Interfata.Camp<ToolStripItem>(form, item).PerformClick();
         }
 
         /// <summary>
@@ -94,7 +89,7 @@ namespace DeclaratiiANAF.Tests
 
         private static void AsteaptaWorker(Form_MAIN form, string nume)
         {
-            BackgroundWorker worker = Camp<BackgroundWorker>(form, nume);
+            BackgroundWorker worker = Interfata.Camp<BackgroundWorker>(form, nume);
             Interfata.Asteapta(() => !worker.IsBusy);
             Application.DoEvents();
         }
@@ -110,7 +105,7 @@ namespace DeclaratiiANAF.Tests
                 using (var dialoguri = new Dialoguri(arhiva))
                 {
                     List<int> progres = new List<int>();
-                    Camp<BackgroundWorker>(form, "backgroundWorker_Arhiveaza").ProgressChanged += (s, e) => progres.Add(Camp<ToolStripProgressBar>(form, "toolStripProgressBar_Zip").Value);
+                    Interfata.Camp<BackgroundWorker>(form, "backgroundWorker_Arhiveaza").ProgressChanged += (s, e) => progres.Add(Interfata.Camp<ToolStripProgressBar>(form, "toolStripProgressBar_Zip").Value);
                     Apasa(form, "toolStripMenuItem_Deselecteaza");
                     Apasa(form, "toolStripMenuItemCustomText_TopZip");
                     Interfata.Asteapta(() => dialoguri.Mesaje.Count == 1);
@@ -148,12 +143,12 @@ namespace DeclaratiiANAF.Tests
                 using (var dialoguri = new Dialoguri(arhiva))
                 {
                     Apasa(form, "toolStripMenuItemCustomText_TopZip");
-                    Assert.True(Camp<ToolStripItem>(form, "toolStripButton_CancelZip").Visible);
+                    Assert.True(Interfata.Camp<ToolStripItem>(form, "toolStripButton_CancelZip").Visible);
                     Apasa(form, "toolStripButton_CancelZip");
                     AsteaptaWorker(form, "backgroundWorker_Arhiveaza");
                     Assert.Empty(dialoguri.Mesaje);
                 }
-                Assert.False(Camp<ToolStripItem>(form, "toolStripProgressBar_Zip").Visible);
+                Assert.False(Interfata.Camp<ToolStripItem>(form, "toolStripProgressBar_Zip").Visible);
                 Assert.Empty(Directory.GetFiles(destinatie));
                 Assert.Equal(inainte, temporare());
                 form.Close();
@@ -192,7 +187,7 @@ namespace DeclaratiiANAF.Tests
             Interfata.Ruleaza(() =>
             {
                 var form = DeschideCuTreiBifate(folder);
-                var meniu = Camp<ToolStripMenuItem>(form, "toolStripMenuItemCustomText_TiparesteRecipisa");
+                var meniu = Interfata.Camp<ToolStripMenuItem>(form, "toolStripMenuItemCustomText_TiparesteRecipisa");
                 form.extendedDataGridView_Declaratii.ContextMenuStrip.Show(form, 10, 10);
                 // Mouse-ul ajunge pe "Tipareste recipisa": submeniul se umple cu imprimantele.
                 typeof(ToolStripItem).GetMethod("OnMouseEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(meniu, new object[] { EventArgs.Empty });
@@ -225,7 +220,7 @@ namespace DeclaratiiANAF.Tests
             Interfata.Ruleaza(() =>
             {
                 var form = DeschideCuTreiBifate(folder);
-                var firma = Camp<ComboBox>(form, "cbo_FiltruFirma");
+                var firma = Interfata.Camp<ComboBox>(form, "cbo_FiltruFirma");
                 firma.SelectedValue = "111";
                 typeof(Form_MAIN).GetMethod("comboBox_SelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { firma, EventArgs.Empty });
                 IXLWorksheet foaie = Exporta(form, xlsx);
@@ -248,7 +243,7 @@ namespace DeclaratiiANAF.Tests
                 Interfata.Ruleaza(() =>
                 {
                     var form = DeschideCuTreiBifate(folder);
-                    Assert.True(Camp<DataGridViewColumn>(form, "Column_IDGhiseu").Visible);
+                    Assert.True(Interfata.Camp<DataGridViewColumn>(form, "Column_IDGhiseu").Visible);
                     IXLWorksheet foaie = Exporta(form, xlsx);
                     Assert.Equal(new[] { "use", "Firma", "Decl.", "R", "An", "Luna", "Fisier declaratie", "Data fisier", "ID recipisa", "Data recipisa", "Stare document" },
                         foaie.Row(1).CellsUsed().Select(c => c.GetString()));
@@ -285,7 +280,7 @@ namespace DeclaratiiANAF.Tests
                             Assert.Equal("Nu ati selectat nicio factura electronica!", dialoguri.Mesaje[0]);
                         }
                         List<string> progres = new List<string>();
-                        Camp<BackgroundWorker>(form, "bgwUploadFGO").ProgressChanged += (s, e) => progres.Add(Camp<Label>(form, "lbl_InfoProgress").Text);
+                        Interfata.Camp<BackgroundWorker>(form, "bgwUploadFGO").ProgressChanged += (s, e) => progres.Add(Interfata.Camp<Label>(form, "lbl_InfoProgress").Text);
                         Apasa(form, "toolStripMenuItem_SelecteazaTot");
                         Apasa(form, "toolStripMenuItemCustomText_TopFGO");
                         AsteaptaWorker(form, "bgwUploadFGO");
