@@ -4,6 +4,7 @@ using System.Data;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
@@ -38,6 +39,8 @@ namespace DeclaratiiANAF.Tests
             if (Certificat() == null)
                 Process.Start(new ProcessStartInfo(Path.Combine(Radacina, "stubs", "anaf", "certificat.sh"), "\"" + NumeCertificat + "\"") { UseShellExecute = false }).WaitForExit();
             Date = Fisiere.FolderNou();
+            // Tokenurile OAuth2 ale unei rulari anterioare nu sunt ale acestui server.
+            File.Delete(ControlLibrary2015.ANAF.SPV.TokenStorePath);
             proces = Process.Start(new ProcessStartInfo("/usr/bin/python3", $"\"{Path.Combine(Radacina, "stubs", "anaf", "server.py")}\" \"{Date}\"") { UseShellExecute = false, RedirectStandardOutput = true });
             proces.StandardOutput.ReadLine();
         }
@@ -235,13 +238,26 @@ namespace DeclaratiiANAF.Tests
             });
         }
 
+        /// <summary>
+        /// Langa declaratiile si factura depuse: a doua factura a lunii, nedepusa, una fara numar (ANAF o
+        /// refuza) si o arhiva cu o factura (rand fara pictograma proprie).
+        /// </summary>
         [Fact]
-        public void RecipiseleSeDescarcaLangaDeclaratiiSiFacturaPrimesteStareaSiRaspunsul()
+        public void RecipiseleSiRaspunsurileFacturilorSeLeagaNumaiDeDocumentulLorSiProgramulReporneste()
         {
             Interfata.GolesteBaza();
             Interfata.Ruleaza(() =>
             {
                 Form_MAIN form = DeschideCuDeclaratii(out string folder);
+                string factura1 = Fisiere.Factura("111", "Alfa SRL", "2024-02-10");
+                Fisiere.Xml(folder, "factura_f2.xml", factura1.Replace("F-1", "F-2"));
+                Fisiere.Xml(folder, "factura_fara_numar.xml", factura1.Replace("<cbc:ID>F-1</cbc:ID>", ""));
+                using (ZipArchive arhiva = ZipFile.Open(Path.Combine(folder, "factura_f4.zip"), ZipArchiveMode.Create))
+                using (StreamWriter scriere = new StreamWriter(arhiva.CreateEntry("factura_f4.xml").Open()))
+                    scriere.Write(factura1.Replace("F-1", "F-4"));
+                Interfata.Sincronizeaza(form);
+                foreach (DataRow dr in form.ds_Main.declaratii.Rows)
+                    dr["use"] = !dr["declaratie_fisier"].ToString().Contains("factura_f2") && dr["fileType"].ToString() != "zip";
                 AlegeCertificatulSiDepune(form);
                 Apasa(form, "toolStripMenuItemCustomText_TopDescarcaRecipise_Click");
                 Control progres = (Control)Camp(form, "progressBarEx_Declaratii");
@@ -258,8 +274,37 @@ namespace DeclaratiiANAF.Tests
                 DataRow factura = Interfata.Rand(form, "factura_f1.xml");
                 Assert.Matches(@"factura_f1_[0-9]+\.zip$", factura["recipisa_fisier"].ToString());
                 Assert.True(File.Exists(factura["recipisa_fisier"].ToString()));
-                Assert.Equal("Factura F-1 din 2024-02-10", factura["declaratie_stare"]);
+                Assert.Equal("ok", factura["declaratie_stare"]);
+                Assert.Equal("Lipseste cbc:ID", Interfata.Rand(form, "factura_fara_numar.xml")["declaratie_stare"]);
                 Assert.Equal("--", Eroare(form));
+
+                // Firma 333 nu are mesaje e-Factura: raspunsul ANAF este o lista goala, fara caseta de eroare.
+                foreach (string cui in new[] { "RO111", "RO333" })
+                    Process.Start(new ProcessStartInfo("/usr/bin/python3", $"\"{Path.Combine(server.Radacina, "stubs", "anaf", "server.py")}\" \"{server.Date}\" --token {cui}") { UseShellExecute = false, RedirectStandardOutput = true }).WaitForExit();
+                Settings.Default.UseOauth2 = true;
+                DeschideTabulSPV(form);
+                Assert.Empty(mesaje);
+                var recipise = form.ds_Main.mesaje_spv.Rows.Cast<DataRow>().Where(dr => dr["tip"].ToString().Trim() == "RECIPISA" && dr["fisier"].ToString() != "").ToList();
+                Assert.Equal(2, recipise.Count(dr => dr["fisier"].ToString().Contains(folder)));
+                Assert.All(recipise, dr => Assert.Equal(dr["id_solicitare"].ToString(), @global.ParseFile(dr["fisier"].ToString(), true).idRecipisa));
+
+                DataRow mesaj = form.ds_Main.mesaje_spv.Rows.Cast<DataRow>().Single(dr => dr["id_solicitare"].ToString() == factura["recipisa_id"].ToString());
+                ((BindingSource)Camp(form, "bs_MesajeSPV")).Position = ((BindingSource)Camp(form, "bs_MesajeSPV")).Find("id", mesaj["id"]);
+                Apasa(form, "extendedDataGridView_MesajeSPV_CellDoubleClick", null, new DataGridViewCellEventArgs(0, 0));
+                Interfata.Asteapta(() => mesaj["fisier"].ToString() != "");
+                // Arhivele raspuns ANAF (factura si semnatura_*.xml) nu sunt declaratii noi.
+                Assert.All(new[] { factura["recipisa_fisier"], mesaj["fisier"] }, arhiva => Assert.Null(@global.ParseFile(arhiva.ToString(), true).declaratieTip));
+                Interfata.Sincronizeaza(form);
+                DataRow factura2 = Interfata.Rand(form, "factura_f2.xml");
+                Assert.Equal(new object[] { "", false }, new object[] { factura2["recipisa_id"], factura2["is_online"].ParseBoolObject() });
+                Assert.Equal(6, form.ds_Main.declaratii.Rows.Count);
+                form.Close();
+
+                // Randul arhivei factura_f4.zip nu are pictograma proprie; fereastra se deschide cu toate randurile.
+                form = Interfata.Deschide(folder);
+                Assert.True(form.Visible);
+                Assert.Equal(6, form.extendedDataGridView_Declaratii.Rows.Count);
+                Assert.Empty(mesaje);
                 form.Close();
             });
         }
@@ -338,7 +383,8 @@ namespace DeclaratiiANAF.Tests
                 ((BindingSource)Camp(form, "bs_MesajeSPV")).Position = ((BindingSource)Camp(form, "bs_MesajeSPV")).Find("id", mesaj["id"]);
                 Apasa(form, "extendedDataGridView_MesajeSPV_CellDoubleClick", null, new DataGridViewCellEventArgs(0, 0));
                 Interfata.Asteapta(() => mesaj["fisier"].ToString() != "");
-                Assert.Equal("INVOICE-2", @global.ParseFile(mesaj["fisier"].ToString(), true).declaratieTip);
+                using (ZipArchive arhiva = ZipFile.OpenRead(mesaj["fisier"].ToString()))
+                    Assert.Contains(arhiva.Entries, intrare => intrare.Name.StartsWith("semnatura_"));
                 form.Close();
             });
         }

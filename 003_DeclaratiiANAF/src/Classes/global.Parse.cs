@@ -203,6 +203,9 @@ namespace DeclaratiiANAF.Classes
                     case "zip":
                         using (ZipArchive arhiva = ZipFile.OpenRead(filePath))
                         {
+                            // Arhiva raspuns ANAF (factura cu semnatura_*.xml) este recipisa facturii, nu o declaratie noua
+                            if (arhiva.Entries.Any(e => e.Name.ToLower().StartsWith("semnatura_")))
+                                break;
                             foreach (ZipArchiveEntry intrare in arhiva.Entries.Where(e => e.Name.ToLower().EndsWith(".xml")))
                             {
                                 using (StreamReader sr = new StreamReader(intrare.Open()))

@@ -293,6 +293,9 @@ namespace DeclaratiiANAF.Datasets
                 // Holds a System.Drawing.Image (the grid's status icon); object keeps the schema
                 // serializable.
                 columnimagine = AddColumn("imagine", typeof(object));
+                // Mono's grid cannot paint a DBNull image: a row whose file type has no icon (zip,
+                // xdp) keeps this one.
+                columnimagine.DefaultValue = DeclaratiiANAF.Classes.@global.bmp_Xml;
                 columnuse = AddColumn("use", typeof(bool));
                 columnuse.DefaultValue = false;
                 columnworking = AddColumn("working", typeof(bool));

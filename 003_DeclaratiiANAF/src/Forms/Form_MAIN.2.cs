@@ -249,11 +249,11 @@ namespace DeclaratiiANAF.Forms
                                         recipisa.luna == fiEx.luna &&
                                         recipisa.isRectificativa == fiEx.isRectificativa)
                                     {
-                                        // For A4200 the unique id must also match, since several
-                                        // A4200 declarations can share company, type, year, month
-                                        // and correction flag; for every other type the first
-                                        // matching receipt is taken.
-                                        if (fiEx.declaratieTip == "A4200" ? recipisa.IDUnic == fiEx.IDUnic : true)
+                                        // For A4200 and e-invoices the unique id must also match,
+                                        // since several of them can share company, type, year,
+                                        // month and correction flag; for every other type the
+                                        // first matching receipt is taken.
+                                        if (fiEx.declaratieTip == "A4200" || fiEx.declaratieTip == "INVOICE-2" ? recipisa.IDUnic == fiEx.IDUnic : true)
                                         {
                                             fiEx.idRecipisa = recipisa.idRecipisa;
                                             fiEx.dataRecipisa = recipisa.dataRecipisa;
@@ -389,9 +389,9 @@ namespace DeclaratiiANAF.Forms
                     drDeclaratieTemp.luna == fiEx.luna &&
                     drDeclaratieTemp.is_rectificativa.ParseBoolObject() == fiEx.isRectificativa)
                 {
-                    // Same A4200 rule as in file analysis: the idM of the row has to equal the
-                    // unique id of the receipt before it is paired.
-                    if (drDeclaratieTemp.declaratie_tip == "A4200" ? drDeclaratieTemp.idM == fiEx.IDUnic : true)
+                    // Same A4200 and e-invoice rule as in file analysis: the idM of the row has to
+                    // equal the unique id of the receipt before it is paired.
+                    if (drDeclaratieTemp.declaratie_tip == "A4200" || drDeclaratieTemp.declaratie_tip == "INVOICE-2" ? drDeclaratieTemp.idM == fiEx.IDUnic : true)
                     {
                         // A row qualifies when it is a PDF and is either signed or a D212. XML
                         // rows qualify only when checkXml is set, and then they qualify whatever

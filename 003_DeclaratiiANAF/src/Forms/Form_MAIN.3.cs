@@ -177,6 +177,8 @@ namespace DeclaratiiANAF.Forms
                             cmd.Parameters["@an"].Value = an;
                             cmd.Parameters["@rec_id"].Value = iteratie;
                             Functions.OpenConnection(cmd);
+                            // Each message is matched on its own lookup.
+                            dt.Clear();
                             dt.Load(cmd.ExecuteReader());
                             Functions.CloseConnection(cmd);
 

@@ -488,7 +488,8 @@ namespace DeclaratiiANAF.Forms
                 ArataProgresSPV(2, "descarcare mesaje e-Factura");
                 TaskResult eFactura = GetMesajeEFacturaFromANAF(cancelToken.Token).Result;
                 // Eroarea SPV a fost aratata deja; a doua, de obicei aceeasi, nu se mai arata.
-                if (spv.Success && !eFactura.Success && eFactura.Message != "")
+                // "Nu exista mesaje in ultimele 60 zile" inseamna o lista goala, nu o eroare.
+                if (spv.Success && !eFactura.Success && eFactura.Message != "" && !eFactura.Message.StartsWith("Nu exista mesaje"))
                     InvokeOnMainThread(new Action(() => Form_MessageBox.Show(eFactura.Message, ESVGImage.Error)));
                 ArataProgresSPV(3, "citire mesaje din baza de date");
                 InvokeOnMainThread(new Action(() => ds_Main.mesaje_spv.Clear()));

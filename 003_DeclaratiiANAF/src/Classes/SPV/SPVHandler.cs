@@ -617,9 +617,9 @@ namespace DeclaratiiANAF.Classes.SPV
                     if (taskResultStareMesaj.Success)
                     {
                         if (taskResultStareMesaj.TipMesaj == ETipMesaj.MesajError)
-                            mesajRes = "ok";
-                        else
                             mesajRes = taskResultStareMesaj.Message;
+                        else
+                            mesajRes = "ok";
                     }
                     taskResult.Message = mesajRes;
                 }
