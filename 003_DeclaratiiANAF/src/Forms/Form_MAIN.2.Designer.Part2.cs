@@ -4,7 +4,7 @@ namespace DeclaratiiANAF.Forms
     {
         /// <summary>
         /// Designer code, second part: the rest of the declaration filters, the hidden buttons
-        /// of the declarations tab, the unused grids and the main menu with its "Operatii
+        /// of the declarations tab and the main menu with its "Operatii
         /// speciale" submenu. Called from InitializeComponent right after cbo_FiltruDepus.Cursor.
         /// </summary>
         private void InitializeComponentPart2()
@@ -383,136 +383,6 @@ namespace DeclaratiiANAF.Forms
             this.vistaButton_OpenFile.Click += new System.EventHandler(this.vistaButton_OpenFile_Click);
             this.vistaButton_OpenFile.MouseLeave += new System.EventHandler(this.vistaButton_MouseLeave);
             this.vistaButton_OpenFile.MouseMove += new System.Windows.Forms.MouseEventHandler(this.vistaButton_MouseMove);
-            // 
-            // extendedDataGridView13
-            // 
-            this.extendedDataGridView13.AllwaysPositionOnLastRow = false;
-            this.extendedDataGridView13.BackgroundColor = System.Drawing.Color.White;
-            this.extendedDataGridView13.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-            this.extendedDataGridView13.Location = new System.Drawing.Point(0, 0);
-            this.extendedDataGridView13.Name = "extendedDataGridView13";
-            this.extendedDataGridView13.Size = new System.Drawing.Size(240, 150);
-            this.extendedDataGridView13.TabIndex = 0;
-            // 
-            // extendedDataGridView12
-            // 
-            this.extendedDataGridView12.AllwaysPositionOnLastRow = false;
-            this.extendedDataGridView12.BackgroundColor = System.Drawing.Color.White;
-            this.extendedDataGridView12.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-            this.extendedDataGridView12.Location = new System.Drawing.Point(0, 0);
-            this.extendedDataGridView12.Name = "extendedDataGridView12";
-            this.extendedDataGridView12.Size = new System.Drawing.Size(240, 150);
-            this.extendedDataGridView12.TabIndex = 0;
-            // 
-            // extendedDataGridView8
-            // 
-            this.extendedDataGridView8.AllwaysPositionOnLastRow = false;
-            this.extendedDataGridView8.BackgroundColor = System.Drawing.Color.White;
-            this.extendedDataGridView8.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-            this.extendedDataGridView8.Location = new System.Drawing.Point(0, 0);
-            this.extendedDataGridView8.Name = "extendedDataGridView8";
-            this.extendedDataGridView8.Size = new System.Drawing.Size(240, 150);
-            this.extendedDataGridView8.TabIndex = 0;
-            // 
-            // extendedDataGridView7
-            // 
-            this.extendedDataGridView7.AllwaysPositionOnLastRow = false;
-            this.extendedDataGridView7.BackgroundColor = System.Drawing.Color.White;
-            this.extendedDataGridView7.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-            this.extendedDataGridView7.Location = new System.Drawing.Point(0, 0);
-            this.extendedDataGridView7.Name = "extendedDataGridView7";
-            this.extendedDataGridView7.Size = new System.Drawing.Size(240, 150);
-            this.extendedDataGridView7.TabIndex = 0;
-            // 
-            // extendedDataGridView6
-            // 
-            this.extendedDataGridView6.AllwaysPositionOnLastRow = false;
-            this.extendedDataGridView6.BackgroundColor = System.Drawing.Color.White;
-            this.extendedDataGridView6.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-            this.extendedDataGridView6.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.Column13,
-            this.Column15,
-            this.Column14,
-            this.dataGridViewScrollBarHelperColumn7});
-            this.extendedDataGridView6.Location = new System.Drawing.Point(0, 0);
-            this.extendedDataGridView6.Name = "extendedDataGridView6";
-            this.extendedDataGridView6.Size = new System.Drawing.Size(240, 150);
-            this.extendedDataGridView6.SortExtender = this.sortExtender;
-            this.extendedDataGridView6.TabIndex = 0;
-            this.extendedDataGridView6.UseScrollBarHelperColumn = true;
-            // 
-            // Column13
-            // 
-            this.Column13.DataPropertyName = "use";
-            this.Column13.HeaderText = "";
-            this.Column13.Name = "Column13";
-            this.Column13.Resizable = System.Windows.Forms.DataGridViewTriState.False;
-            this.Column13.Width = 20;
-            // 
-            // Column15
-            // 
-            this.Column15.DataPropertyName = "imagine";
-            this.Column15.HeaderText = "";
-            this.Column15.Name = "Column15";
-            this.Column15.ReadOnly = true;
-            this.Column15.Width = 30;
-            // 
-            // Column14
-            // 
-            this.Column14.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.Column14.DataPropertyName = "denumire";
-            this.Column14.HeaderText = "Denumire";
-            this.Column14.Name = "Column14";
-            this.Column14.ReadOnly = true;
-            // 
-            // dataGridViewScrollBarHelperColumn7
-            // 
-            this.dataGridViewScrollBarHelperColumn7.HeaderText = "";
-            this.dataGridViewScrollBarHelperColumn7.Name = "dataGridViewScrollBarHelperColumn7";
-            this.dataGridViewScrollBarHelperColumn7.ReadOnly = true;
-            this.dataGridViewScrollBarHelperColumn7.Resizable = System.Windows.Forms.DataGridViewTriState.False;
-            this.dataGridViewScrollBarHelperColumn7.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.dataGridViewScrollBarHelperColumn7.Width = 17;
-            // 
-            // extendedDataGridView9
-            // 
-            this.extendedDataGridView9.AllwaysPositionOnLastRow = false;
-            this.extendedDataGridView9.BackgroundColor = System.Drawing.Color.White;
-            this.extendedDataGridView9.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-            this.extendedDataGridView9.Location = new System.Drawing.Point(0, 0);
-            this.extendedDataGridView9.Name = "extendedDataGridView9";
-            this.extendedDataGridView9.Size = new System.Drawing.Size(240, 150);
-            this.extendedDataGridView9.TabIndex = 0;
-            // 
-            // extendedDataGridView11
-            // 
-            this.extendedDataGridView11.AllwaysPositionOnLastRow = false;
-            this.extendedDataGridView11.BackgroundColor = System.Drawing.Color.White;
-            this.extendedDataGridView11.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-            this.extendedDataGridView11.Location = new System.Drawing.Point(0, 0);
-            this.extendedDataGridView11.Name = "extendedDataGridView11";
-            this.extendedDataGridView11.Size = new System.Drawing.Size(240, 150);
-            this.extendedDataGridView11.TabIndex = 0;
-            // 
-            // extendedDataGridView10
-            // 
-            this.extendedDataGridView10.AllwaysPositionOnLastRow = false;
-            this.extendedDataGridView10.BackgroundColor = System.Drawing.Color.White;
-            this.extendedDataGridView10.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-            this.extendedDataGridView10.Location = new System.Drawing.Point(0, 0);
-            this.extendedDataGridView10.Name = "extendedDataGridView10";
-            this.extendedDataGridView10.Size = new System.Drawing.Size(240, 150);
-            this.extendedDataGridView10.TabIndex = 0;
-            // 
-            // extendedDataGridView5
-            // 
-            this.extendedDataGridView5.AllwaysPositionOnLastRow = false;
-            this.extendedDataGridView5.BackgroundColor = System.Drawing.Color.White;
-            this.extendedDataGridView5.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-            this.extendedDataGridView5.Location = new System.Drawing.Point(0, 0);
-            this.extendedDataGridView5.Name = "extendedDataGridView5";
-            this.extendedDataGridView5.Size = new System.Drawing.Size(240, 150);
-            this.extendedDataGridView5.TabIndex = 0;
             // 
             // contextMenuStrip_MainMenu
             // 
