@@ -19,8 +19,6 @@ namespace DeclaratiiANAF.Datasets
 
         private DataTable tablestatus;
 
-        private SchemaSerializationMode _schemaSerializationMode = SchemaSerializationMode.IncludeSchema;
-
         public DS_Main()
         {
             BeginInit();
@@ -50,57 +48,6 @@ namespace DeclaratiiANAF.Datasets
         public DataTable status
         {
             get { return tablestatus; }
-        }
-
-        [Browsable(true)]
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
-        public override SchemaSerializationMode SchemaSerializationMode
-        {
-            get { return _schemaSerializationMode; }
-            set { _schemaSerializationMode = value; }
-        }
-
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public new DataTableCollection Tables
-        {
-            get { return base.Tables; }
-        }
-
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public new DataRelationCollection Relations
-        {
-            get { return base.Relations; }
-        }
-
-        public override DataSet Clone()
-        {
-            // DataSet.Clone builds a fresh DS_Main and replaces its tables with copies of ours, so the
-            // typed fields have to be pointed at the new tables.
-            DS_Main cln = (DS_Main)base.Clone();
-            cln.InitVars();
-            cln.SchemaSerializationMode = SchemaSerializationMode;
-            return cln;
-        }
-
-        protected override bool ShouldSerializeTables()
-        {
-            return false;
-        }
-
-        protected override bool ShouldSerializeRelations()
-        {
-            return false;
-        }
-
-        internal void InitVars()
-        {
-            tabledeclaratii = (declaratiiDataTable)base.Tables["declaratii"];
-            if (tabledeclaratii != null)
-                tabledeclaratii.InitVars();
-            tablemesaje_spv = (mesaje_spvDataTable)base.Tables["mesaje_spv"];
-            if (tablemesaje_spv != null)
-                tablemesaje_spv.InitVars();
-            tablestatus = base.Tables["status"];
         }
 
         private void InitClass()
@@ -158,55 +105,25 @@ namespace DeclaratiiANAF.Datasets
                 EndInit();
             }
 
-            public DataColumn idColumn { get { return columnid; } }
             public DataColumn fileTypeColumn { get { return columnfileType; } }
             public DataColumn anColumn { get { return columnan; } }
             public DataColumn lunaColumn { get { return columnluna; } }
             public DataColumn cuiColumn { get { return columncui; } }
-            public DataColumn firmaColumn { get { return columnfirma; } }
             public DataColumn declaratie_tipColumn { get { return columndeclaratie_tip; } }
             public DataColumn declaratie_fisierColumn { get { return columndeclaratie_fisier; } }
             public DataColumn declaratie_fisier_dataColumn { get { return columndeclaratie_fisier_data; } }
             public DataColumn recipisa_idColumn { get { return columnrecipisa_id; } }
             public DataColumn recipisa_fisierColumn { get { return columnrecipisa_fisier; } }
-            public DataColumn recipisa_dataColumn { get { return columnrecipisa_data; } }
             public DataColumn declaratie_stareColumn { get { return columndeclaratie_stare; } }
-            public DataColumn is_validColumn { get { return columnis_valid; } }
             public DataColumn is_signedColumn { get { return columnis_signed; } }
             public DataColumn is_onlineColumn { get { return columnis_online; } }
             public DataColumn is_rectificativaColumn { get { return columnis_rectificativa; } }
-            public DataColumn declaratie_online_dataColumn { get { return columndeclaratie_online_data; } }
             public DataColumn idMColumn { get { return columnidM; } }
-            public DataColumn intern_idColumn { get { return columnintern_id; } }
-            public DataColumn imagineColumn { get { return columnimagine; } }
-            public DataColumn useColumn { get { return columnuse; } }
-            public DataColumn workingColumn { get { return columnworking; } }
-            public DataColumn actualizatColumn { get { return columnactualizat; } }
 
             [Browsable(false)]
             public int Count
             {
                 get { return Rows.Count; }
-            }
-
-            public declaratiiRow this[int index]
-            {
-                get { return (declaratiiRow)Rows[index]; }
-            }
-
-            public declaratiiRow NewdeclaratiiRow()
-            {
-                return (declaratiiRow)NewRow();
-            }
-
-            public void AdddeclaratiiRow(declaratiiRow row)
-            {
-                Rows.Add(row);
-            }
-
-            public declaratiiRow FindByid(int id)
-            {
-                return (declaratiiRow)Rows.Find(new object[] { id });
             }
 
             public override DataTable Clone()
@@ -317,12 +234,6 @@ namespace DeclaratiiANAF.Datasets
 
             // Getters do not throw on DBNull: strings give null, numbers 0, dates DateTime.MinValue.
 
-            public int id
-            {
-                get { return IsNull(tabledeclaratii.idColumn) ? 0 : (int)this[tabledeclaratii.idColumn]; }
-                set { this[tabledeclaratii.idColumn] = value; }
-            }
-
             public string fileType
             {
                 get { return GetString(tabledeclaratii.fileTypeColumn); }
@@ -345,12 +256,6 @@ namespace DeclaratiiANAF.Datasets
             {
                 get { return GetString(tabledeclaratii.cuiColumn); }
                 set { this[tabledeclaratii.cuiColumn] = value; }
-            }
-
-            public string firma
-            {
-                get { return GetString(tabledeclaratii.firmaColumn); }
-                set { this[tabledeclaratii.firmaColumn] = value; }
             }
 
             public string declaratie_tip
@@ -383,22 +288,10 @@ namespace DeclaratiiANAF.Datasets
                 set { this[tabledeclaratii.recipisa_fisierColumn] = value; }
             }
 
-            public DateTime recipisa_data
-            {
-                get { return GetDate(tabledeclaratii.recipisa_dataColumn); }
-                set { this[tabledeclaratii.recipisa_dataColumn] = value; }
-            }
-
             public string declaratie_stare
             {
                 get { return GetString(tabledeclaratii.declaratie_stareColumn); }
                 set { this[tabledeclaratii.declaratie_stareColumn] = value; }
-            }
-
-            public short is_valid
-            {
-                get { return GetShort(tabledeclaratii.is_validColumn); }
-                set { this[tabledeclaratii.is_validColumn] = value; }
             }
 
             public short is_signed
@@ -419,46 +312,10 @@ namespace DeclaratiiANAF.Datasets
                 set { this[tabledeclaratii.is_rectificativaColumn] = value; }
             }
 
-            public DateTime declaratie_online_data
-            {
-                get { return GetDate(tabledeclaratii.declaratie_online_dataColumn); }
-                set { this[tabledeclaratii.declaratie_online_dataColumn] = value; }
-            }
-
             public string idM
             {
                 get { return GetString(tabledeclaratii.idMColumn); }
                 set { this[tabledeclaratii.idMColumn] = value; }
-            }
-
-            public string intern_id
-            {
-                get { return GetString(tabledeclaratii.intern_idColumn); }
-                set { this[tabledeclaratii.intern_idColumn] = value; }
-            }
-
-            public object imagine
-            {
-                get { return IsNull(tabledeclaratii.imagineColumn) ? null : this[tabledeclaratii.imagineColumn]; }
-                set { this[tabledeclaratii.imagineColumn] = value ?? DBNull.Value; }
-            }
-
-            public bool use
-            {
-                get { return GetBool(tabledeclaratii.useColumn); }
-                set { this[tabledeclaratii.useColumn] = value; }
-            }
-
-            public bool working
-            {
-                get { return GetBool(tabledeclaratii.workingColumn); }
-                set { this[tabledeclaratii.workingColumn] = value; }
-            }
-
-            public bool actualizat
-            {
-                get { return GetBool(tabledeclaratii.actualizatColumn); }
-                set { this[tabledeclaratii.actualizatColumn] = value; }
             }
 
             private string GetString(DataColumn column)
@@ -474,11 +331,6 @@ namespace DeclaratiiANAF.Datasets
             private DateTime GetDate(DataColumn column)
             {
                 return IsNull(column) ? DateTime.MinValue : (DateTime)this[column];
-            }
-
-            private bool GetBool(DataColumn column)
-            {
-                return !IsNull(column) && (bool)this[column];
             }
         }
 
@@ -508,36 +360,10 @@ namespace DeclaratiiANAF.Datasets
                 EndInit();
             }
 
-            public DataColumn idColumn { get { return columnid; } }
-            public DataColumn cuiColumn { get { return columncui; } }
-            public DataColumn tipColumn { get { return columntip; } }
-            public DataColumn detaliiColumn { get { return columndetalii; } }
-            public DataColumn data_creareColumn { get { return columndata_creare; } }
-            public DataColumn id_solicitareColumn { get { return columnid_solicitare; } }
-            public DataColumn firmaColumn { get { return columnfirma; } }
-            public DataColumn fisierColumn { get { return columnfisier; } }
-            public DataColumn is_efColumn { get { return columnis_ef; } }
-            public DataColumn imagineColumn { get { return columnimagine; } }
-
             [Browsable(false)]
             public int Count
             {
                 get { return Rows.Count; }
-            }
-
-            public mesaje_spvRow this[int index]
-            {
-                get { return (mesaje_spvRow)Rows[index]; }
-            }
-
-            public mesaje_spvRow Newmesaje_spvRow()
-            {
-                return (mesaje_spvRow)NewRow();
-            }
-
-            public mesaje_spvRow FindByid(string id)
-            {
-                return (mesaje_spvRow)Rows.Find(new object[] { id });
             }
 
             public override DataTable Clone()
@@ -610,77 +436,9 @@ namespace DeclaratiiANAF.Datasets
 
         public partial class mesaje_spvRow : DataRow
         {
-            private mesaje_spvDataTable tablemesaje_spv;
-
             internal mesaje_spvRow(DataRowBuilder rb)
                 : base(rb)
             {
-                tablemesaje_spv = (mesaje_spvDataTable)Table;
-            }
-
-            public string id
-            {
-                get { return GetString(tablemesaje_spv.idColumn); }
-                set { this[tablemesaje_spv.idColumn] = value; }
-            }
-
-            public string cui
-            {
-                get { return GetString(tablemesaje_spv.cuiColumn); }
-                set { this[tablemesaje_spv.cuiColumn] = value; }
-            }
-
-            public string tip
-            {
-                get { return GetString(tablemesaje_spv.tipColumn); }
-                set { this[tablemesaje_spv.tipColumn] = value; }
-            }
-
-            public string detalii
-            {
-                get { return GetString(tablemesaje_spv.detaliiColumn); }
-                set { this[tablemesaje_spv.detaliiColumn] = value; }
-            }
-
-            public DateTime data_creare
-            {
-                get { return IsNull(tablemesaje_spv.data_creareColumn) ? DateTime.MinValue : (DateTime)this[tablemesaje_spv.data_creareColumn]; }
-                set { this[tablemesaje_spv.data_creareColumn] = value; }
-            }
-
-            public string id_solicitare
-            {
-                get { return GetString(tablemesaje_spv.id_solicitareColumn); }
-                set { this[tablemesaje_spv.id_solicitareColumn] = value; }
-            }
-
-            public string firma
-            {
-                get { return GetString(tablemesaje_spv.firmaColumn); }
-                set { this[tablemesaje_spv.firmaColumn] = value; }
-            }
-
-            public string fisier
-            {
-                get { return GetString(tablemesaje_spv.fisierColumn); }
-                set { this[tablemesaje_spv.fisierColumn] = value; }
-            }
-
-            public short is_ef
-            {
-                get { return IsNull(tablemesaje_spv.is_efColumn) ? (short)0 : (short)this[tablemesaje_spv.is_efColumn]; }
-                set { this[tablemesaje_spv.is_efColumn] = value; }
-            }
-
-            public object imagine
-            {
-                get { return IsNull(tablemesaje_spv.imagineColumn) ? null : this[tablemesaje_spv.imagineColumn]; }
-                set { this[tablemesaje_spv.imagineColumn] = value ?? DBNull.Value; }
-            }
-
-            private string GetString(DataColumn column)
-            {
-                return IsNull(column) ? null : (string)this[column];
             }
         }
     }
