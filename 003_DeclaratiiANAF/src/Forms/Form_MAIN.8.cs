@@ -52,9 +52,9 @@ namespace DeclaratiiANAF.Forms
         private const string UrlSetup = "https://update.declaratii-anaf.ro/SetupDeclaratiiANAF.exe";
 
         /// <summary>
-        /// "index de incarcare: 123", "Indexul de incarcare este 123" sau "index_incarcare":"123".
+        /// Raspunsul portalului la depunere: "index de incarcare: 123".
         /// </summary>
-        private static readonly Regex regexIndexIncarcare = new Regex(@"index\w*?[\s_]+(?:de\s+)?incarcare\D{0,20}?(\d+)", RegexOptions.IgnoreCase);
+        private static readonly Regex regexIndexIncarcare = new Regex(@"index de incarcare: (\d+)");
         #endregion
 
         #region Ajutatoare
