@@ -21,12 +21,6 @@ namespace ControlLibrary2015.ANAF
         private static readonly HttpClient Client = CreateClient();
 
         /// <summary>
-        /// Where ANAF's OAuth2 API is reached; "/test" or "/prod" and the service path are appended.
-        /// A test may point it at a local server.
-        /// </summary>
-        public static string ApiBaseAddress { get; set; } = "https://api.anaf.ro";
-
-        /// <summary>
         /// The token store: a JSON list of {"cui": "...", "token": "..."} pairs, in the user's
         /// application data folder (%APPDATA%\ControlLibrary2015\ANAF\tokens.json, or
         /// ~/.config/ControlLibrary2015/ANAF/tokens.json under Mono).
@@ -77,7 +71,7 @@ namespace ControlLibrary2015.ANAF
 
         private static string ServiceAddress(bool test)
         {
-            return $"{ApiBaseAddress.TrimEnd('/')}/{(test ? "test" : "prod")}/FCTEL/rest";
+            return $"https://api.anaf.ro/{(test ? "test" : "prod")}/FCTEL/rest";
         }
 
         /// <summary>
