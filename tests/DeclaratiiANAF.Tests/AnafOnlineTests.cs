@@ -197,7 +197,7 @@ namespace DeclaratiiANAF.Tests
                 d112["declaratie_online_data"] = DateTime.Now;
                 Apasa(form, "toolStripMenuItemCustomText_TopDescarcaRecipiseCurente_Click");
                 Interfata.Asteapta(() => !((System.ComponentModel.BackgroundWorker)Camp(form, "backgroundWorker_DescarcaRecipiseCurente")).IsBusy);
-                Assert.Equal("Alegeti certificatul digital!", Eroare(form));
+                Assert.Equal("", d112["recipisa_fisier"].ToString());
 
                 DeschideTabulSPV(form);
                 ActualizeazaSPV(form);

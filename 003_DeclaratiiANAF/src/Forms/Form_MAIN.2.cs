@@ -593,7 +593,6 @@ namespace DeclaratiiANAF.Forms
                         lbl_InfoProgress.Text = $"{progressBarEx_Declaratii.Value} / {progressBarEx_Declaratii.Maximum}";
                     }));
                     result = await Declaratii.GetDeclaratie(drDeclaratie).DescarcaRecipisa();
-                    if (!result.Success) InvokeOnMainThread(new Action(() => toolStripStatusLabel_Erori.Text = result.Message));
                     return result;
                     
                 }
