@@ -18,7 +18,7 @@ namespace DeclaratiiANAF.Tests
 
         public static string D112(string cif, string denumire, int luna, int an, bool rectificativa = false)
         {
-            return $"<?xml version=\"1.0\" encoding=\"UTF-8\"?><declaratieUnica xmlns=\"mfp:anaf:dgti:d112:declaratie:v9\" luna_r=\"{luna}\" an_r=\"{an}\" d_rec=\"{(rectificativa ? 1 : 0)}\" nume_declar=\"Popescu\" prenume_declar=\"Ion\" functie_declar=\"Administrator\">" +
+            return $"<?xml version=\"1.0\" encoding=\"UTF-8\"?><declaratieUnica xmlns=\"mfp:anaf:dgti:d112:declaratie:v9\" luna_r=\"{luna}\" an_r=\"{an}\" d_rec=\"{(rectificativa ? 1 : 0)}\" functie_declar=\"Administrator\">" +
                 $"<angajator cif=\"{cif}\" den=\"{denumire}\" adrSoc=\"Bucuresti\" caen=\"6201\"/></declaratieUnica>";
         }
 
