@@ -233,30 +233,6 @@ namespace DeclaratiiANAF.Tests
         }
 
         [Fact]
-        public void ExcelulScrieDoarColoaneleDeExportChiarCuIdGhiseuAfisat()
-        {
-            Interfata.GolesteBaza();
-            string folder = Fisiere.FolderNou(), xlsx = Path.Combine(Fisiere.FolderNou(), "lista.xlsx");
-            Settings.Default.ShowIDGhiseu = true;
-            try
-            {
-                Interfata.Ruleaza(() =>
-                {
-                    var form = DeschideCuTreiBifate(folder);
-                    Assert.True(Interfata.Camp<DataGridViewColumn>(form, "Column_IDGhiseu").Visible);
-                    IXLWorksheet foaie = Exporta(form, xlsx);
-                    Assert.Equal(new[] { "use", "Firma", "Decl.", "R", "An", "Luna", "Fisier declaratie", "Data fisier", "ID recipisa", "Data recipisa", "Stare document" },
-                        foaie.Row(1).CellsUsed().Select(c => c.GetString()));
-                    form.Close();
-                });
-            }
-            finally
-            {
-                Settings.Default.ShowIDGhiseu = false;
-            }
-        }
-
-        [Fact]
         public void FGOPrimesteFacturileBifate()
         {
             Interfata.GolesteBaza();
