@@ -84,6 +84,14 @@ namespace DeclaratiiANAF.Tests
             {
                 var form = Interfata.Deschide(folder);
                 Func<string[]> bifate = () => form.ds_Main.declaratii.Rows.Cast<DataRow>().Where(r => (bool)r["use"]).Select(r => Path.GetFileName(r["declaratie_fisier"].ToString().Replace('\\', '/'))).OrderBy(n => n).ToArray();
+                // Un clic pe bifa unui rand o pune, al doilea o scoate.
+                DataGridView grila = form.extendedDataGridView_Declaratii;
+                Action clic = () => typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grila, new object[] { new DataGridViewCellEventArgs(Interfata.Camp<DataGridViewColumn>(form, "Column_Use").Index, 0) });
+                clic();
+                Assert.True((bool)((DataRowView)grila.Rows[0].DataBoundItem)["use"]);
+                Assert.Single(bifate());
+                clic();
+                Assert.Empty(bifate());
                 Interfata.Camp<ToolStripMenuItem>(form, "toolStripMenuItem_Nedepuse").PerformClick();
                 Assert.Equal(new[] { "a_ian.xml", "b_ian.xml" }, bifate());
                 Interfata.Camp<ToolStripMenuItem>(form, "toolStripMenuItem_Depuse").PerformClick();
@@ -233,14 +241,21 @@ namespace DeclaratiiANAF.Tests
                 var form = Interfata.Deschide(folder);
                 Assert.Null(Interfata.Rand(form, "v_ian.xml"));
                 var alegere = Interfata.Camp<DateTimePicker>(form, "dateTimePicker_LastSync");
-                Action alege = () => typeof(Form_MAIN).GetMethod("dateTimePicker_LastSync_CloseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { alegere, EventArgs.Empty });
+                Action<string> eveniment = nume => typeof(DateTimePicker).GetMethod(nume, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(alegere, new object[] { EventArgs.Empty });
+                // Ca sub Mono: calendarul se deschide (DropDown), ziua aleasa il inchide si da focusul inapoi alegerii.
+                Action<DateTime> alege = zi =>
+                {
+                    Interfata.Camp<ToolStripItem>(form, "toolStripDropDownButton_LastSync").PerformClick();
+                    eveniment("OnDropDown");
+                    alegere.Value = zi;
+                    eveniment("OnGotFocus");
+                    Assert.False(alegere.Visible);
+                };
                 Interfata.Camp<ToolStripItem>(form, "toolStripDropDownButton_LastSync").PerformClick();
                 Assert.Equal(DateTime.Now.Date, alegere.Value.Date);
-                alegere.Value = DateTime.Now.Date.AddDays(1);
-                alege();
+                alege(DateTime.Now.Date.AddDays(1));
                 Assert.Equal(DateTime.Now.Date, Config.LastSync);
-                alegere.Value = DateTime.Now.Date.AddDays(-20);
-                alege();
+                alege(DateTime.Now.Date.AddDays(-20));
                 Assert.Equal(DateTime.Now.Date.AddDays(-20), Config.LastSync);
                 Assert.Contains(DateTime.Now.Date.AddDays(-20).ToString("dd.MM.yyyy"), Interfata.Camp<ToolStripItem>(form, "toolStripDropDownButton_LastSync").Text);
                 Interfata.Sincronizeaza(form);

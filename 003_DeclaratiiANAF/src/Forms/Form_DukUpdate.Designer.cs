@@ -87,6 +87,7 @@ namespace DeclaratiiANAF.Forms
             this.extendedDataGridView1.TabIndex = 1;
             this.extendedDataGridView1.UseScrollBarHelperColumn = true;
             this.extendedDataGridView1.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.extendedDataGridView1_CellClick);
+            this.extendedDataGridView1.RequestCustomColor += new ControlLibrary2015.Datagrids.CustomColorEventHandler(this.extendedDataGridView1_RequestCustomColor);
             // 
             // Column_Use
             // 

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using ControlLibrary2015;
@@ -104,8 +103,6 @@ namespace DeclaratiiANAF.Forms
           object sender,
           EventArgs e)
         {
-            // The items come back from the special-operations menu of vistaButton_Extras.
-            this.toolStripMenuItemCustomText_OperatiiSpeciale.DropDownItems.AddRange(this.contextMenuStrip_OperatiiSpeciale.Items.Cast<ToolStripItem>().ToArray());
             // With no receipt printer saved, the menu text is left as it is.
             if (!(DeclaratiiANAF.Properties.Settings.Default.ImprimantaRecipisa != string.Empty))
                 return;

@@ -293,12 +293,18 @@ namespace DeclaratiiANAF.Forms
         }
 
         /// <summary>
-        /// Bifa din coloana use se scrie in rand imediat, nu la iesirea din celula.
+        /// Coloana use este doar pentru citire: un clic schimba bifa in randul legat, ca in
+        /// Form_DukUpdate.
         /// </summary>
         private void extendedDataGridView_Declaratii_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex >= 0 && e.ColumnIndex == Column_Use.Index)
-                extendedDataGridView_Declaratii.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            {
+                DataRowView drvDeclaratie = (DataRowView)extendedDataGridView_Declaratii.Rows[e.RowIndex].DataBoundItem;
+                drvDeclaratie["use"] = !drvDeclaratie["use"].ParseBoolObject();
+                drvDeclaratie.EndEdit();
+                extendedDataGridView_Declaratii.InvalidateRow(e.RowIndex);
+            }
         }
 
         private void extendedDataGridView_Declaratii_CellValueChanged(object sender, DataGridViewCellEventArgs e)
@@ -377,18 +383,21 @@ namespace DeclaratiiANAF.Forms
             contextMenuStrip_MainMenu.Show(vistaButton_Meniu, 0, vistaButton_Meniu.Height + 1);
         }
 
+        /// <summary>
+        /// Butonul arata chiar lista submeniului "Operatii speciale": comenzile mutate in alt meniu
+        /// nu se mai deseneaza sub Mono.
+        /// </summary>
         private void vistaButton_Extras_Click(object sender, EventArgs e)
         {
-            contextMenuStrip_OperatiiSpeciale.Show(vistaButton_Extras, 0, vistaButton_Extras.Height + 1);
+            toolStripMenuItemCustomText_OperatiiSpeciale_DropDownOpening(sender, e);
+            toolStripMenuItemCustomText_OperatiiSpeciale.DropDown.Show(vistaButton_Extras, 0, vistaButton_Extras.Height + 1);
         }
 
         /// <summary>
-        /// Meniul operatiilor speciale arata aceleasi comenzi ca submeniul "Operatii speciale".
+        /// Meniul contextMenuStrip_OperatiiSpeciale nu are comenzi proprii; nu se deschide gol.
         /// </summary>
         private void contextMenuStrip_Extras_Opening(object sender, CancelEventArgs e)
         {
-            toolStripMenuItemCustomText_OperatiiSpeciale_DropDownOpening(sender, e);
-            contextMenuStrip_OperatiiSpeciale.Items.AddRange(toolStripMenuItemCustomText_OperatiiSpeciale.DropDownItems.Cast<ToolStripItem>().ToArray());
             e.Cancel = contextMenuStrip_OperatiiSpeciale.Items.Count == 0;
         }
         #endregion
@@ -401,6 +410,22 @@ namespace DeclaratiiANAF.Forms
             dateTimePicker_LastSync.Visible = true;
             dateTimePicker_LastSync.BringToFront();
             dateTimePicker_LastSync.Focus();
+        }
+
+        /// <summary>
+        /// Mono nu ridica CloseUp: calendarul inchis da focusul inapoi alegerii, deci acolo primul
+        /// GotFocus dupa DropDown inseamna o data aleasa.
+        /// </summary>
+        private void dateTimePicker_LastSync_DropDown(object sender, EventArgs e)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                dateTimePicker_LastSync.GotFocus += dateTimePicker_LastSync_GotFocus;
+        }
+
+        private void dateTimePicker_LastSync_GotFocus(object sender, EventArgs e)
+        {
+            dateTimePicker_LastSync.GotFocus -= dateTimePicker_LastSync_GotFocus;
+            dateTimePicker_LastSync_CloseUp(sender, e);
         }
 
         private void dateTimePicker_LastSync_CloseUp(object sender, EventArgs e)

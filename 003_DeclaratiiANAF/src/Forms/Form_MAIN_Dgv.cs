@@ -590,6 +590,7 @@ namespace DeclaratiiANAF.Forms
             this.dateTimePicker_LastSync.TabIndex = 28;
             this.dateTimePicker_LastSync.TabStop = false;
             this.dateTimePicker_LastSync.CloseUp += new System.EventHandler(this.dateTimePicker_LastSync_CloseUp);
+            this.dateTimePicker_LastSync.DropDown += new System.EventHandler(this.dateTimePicker_LastSync_DropDown);
             // 
             // extendedDataGridView32
             // 
