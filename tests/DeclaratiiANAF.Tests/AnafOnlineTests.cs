@@ -45,6 +45,12 @@ namespace DeclaratiiANAF.Tests
             proces.StandardOutput.ReadLine();
         }
 
+        /// <summary>Un token OAuth2 al serverului pentru firma data, pus in depozitul clientului.</summary>
+        public void Token(string cui)
+        {
+            Process.Start(new ProcessStartInfo("/usr/bin/python3", $"\"{Path.Combine(Radacina, "stubs", "anaf", "server.py")}\" \"{Date}\" --token {cui}") { UseShellExecute = false, RedirectStandardOutput = true }).WaitForExit();
+        }
+
         public static X509Certificate2 Certificat()
         {
             using (X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser))
@@ -280,7 +286,7 @@ namespace DeclaratiiANAF.Tests
 
                 // Firma 333 nu are mesaje e-Factura: raspunsul ANAF este o lista goala, fara caseta de eroare.
                 foreach (string cui in new[] { "RO111", "RO333" })
-                    Process.Start(new ProcessStartInfo("/usr/bin/python3", $"\"{Path.Combine(server.Radacina, "stubs", "anaf", "server.py")}\" \"{server.Date}\" --token {cui}") { UseShellExecute = false, RedirectStandardOutput = true }).WaitForExit();
+                    server.Token(cui);
                 Settings.Default.UseOauth2 = true;
                 DeschideTabulSPV(form);
                 Assert.Empty(mesaje);
@@ -366,7 +372,7 @@ namespace DeclaratiiANAF.Tests
         public void CuOAuth2MesajeleEFacturaVinCuTokenulFirmei()
         {
             Interfata.GolesteBaza();
-            Process.Start(new ProcessStartInfo("/usr/bin/python3", $"\"{Path.Combine(server.Radacina, "stubs", "anaf", "server.py")}\" \"{server.Date}\" --token RO111") { UseShellExecute = false, RedirectStandardOutput = true }).WaitForExit();
+            server.Token("RO111");
             Interfata.Ruleaza(() =>
             {
                 Form_MAIN form = DeschideCuDeclaratii(out _);
