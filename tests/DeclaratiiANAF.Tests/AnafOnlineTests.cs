@@ -261,6 +261,8 @@ namespace DeclaratiiANAF.Tests
                 using (ZipArchive arhiva = ZipFile.Open(Path.Combine(folder, "factura_f4.zip"), ZipArchiveMode.Create))
                 using (StreamWriter scriere = new StreamWriter(arhiva.CreateEntry("factura_f4.xml").Open()))
                     scriere.Write(factura1.Replace("F-1", "F-4"));
+                // XML-ul din care s-a facut d300_feb.pdf: ramane duplicat si dupa ce PDF-ul isi are recipisa.
+                File.SetLastWriteTime(Fisiere.Xml(folder, "d300_feb.xml", Fisiere.D300("111", "Alfa SRL", 2, 2024)), DateTime.Now.AddDays(-1));
                 Interfata.Sincronizeaza(form);
                 foreach (DataRow dr in form.ds_Main.declaratii.Rows)
                     dr["use"] = !dr["declaratie_fisier"].ToString().Contains("factura_f2") && dr["fileType"].ToString() != "zip";
@@ -272,7 +274,7 @@ namespace DeclaratiiANAF.Tests
                 foreach (string nume in new[] { "d112_feb", "d300_feb" })
                 {
                     DataRow dr = Interfata.Rand(form, nume + ".pdf");
-                    Assert.Equal(Path.Combine(folder, nume + "_recipisa.pdf").ToLower(), dr["recipisa_fisier"].ToString().ToLower());
+                    Assert.Equal(dr["declaratie_fisier"].ToString().Replace(".pdf", "_recipisa.pdf"), dr["recipisa_fisier"].ToString().ToLower());
                     IFileInfoPDF recipisa = @global.ParseFile(dr["recipisa_fisier"].ToString(), true);
                     Assert.Equal(new[] { dr["recipisa_id"].ToString(), "111", nume.Substring(0, 4).ToUpper() }, new[] { recipisa.idRecipisa, recipisa.cif, recipisa.declaratieTip });
                     Assert.Equal("Declaratia a fost depusa si inregistrata", dr["declaratie_stare"]);

@@ -43,7 +43,8 @@ namespace DeclaratiiANAF.Tests
                 Assert.Equal(3, form.ds_Main.declaratii.Rows.Count);
                 DataRow ian = Interfata.Rand(form, "d112_ian.xml"), feb = Interfata.Rand(form, "d112_feb.pdf"), d300 = Interfata.Rand(form, "d300_ian_rect.xml");
                 Assert.Equal(new object[] { "Alfa SRL", "D112", "2024", "01", "xml" }, new[] { ian["firma"], ian["declaratie_tip"], ian["an"], ian["luna"], ian["fileType"] });
-                Assert.Equal(new object[] { "Beta SA", "D300", "01", (short)1 }, new[] { d300["firma"], d300["declaratie_tip"], d300["luna"], d300["is_rectificativa"] });
+                Assert.Equal(new object[] { "Beta SA", "D300", "01", true }, new[] { d300["firma"], d300["declaratie_tip"], d300["luna"], form.extendedDataGridView_Declaratii.Rows.Cast<System.Windows.Forms.DataGridViewRow>()
+                    .Single(rand => ((DataRowView)rand.DataBoundItem).Row == d300).Cells["is_rectificativa"].FormattedValue });
                 Assert.Equal("INTERNT-500", feb["recipisa_id"]);
                 Assert.EndsWith("recipisa_feb.pdf", feb["recipisa_fisier"].ToString());
                 Assert.Equal("Declaratia a fost depusa", feb["declaratie_stare"]);

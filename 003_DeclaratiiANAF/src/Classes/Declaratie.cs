@@ -72,7 +72,9 @@ namespace DeclaratiiANAF.Classes
             try
             {
                 string fisierDeclaratie = DrDeclaratie["declaratie_fisier"].ToString();
-                string folder = Path.GetDirectoryName(fisierDeclaratie);
+                // Folderul in forma caii declaratiei (cea data de parcurgerea folderului), ca recipisa
+                // salvata sa aiba aceeasi cale ca la sincronizare.
+                string folder = fisierDeclaratie.Substring(0, fisierDeclaratie.Length - Path.GetFileName(fisierDeclaratie).Length);
                 if (DrDeclaratie["declaratie_tip"].ToString() == "INVOICE-2")
                 {
                     SPVHandler spv = new SPVHandler();

@@ -203,7 +203,8 @@ namespace DeclaratiiANAF.Datasets
                 columnis_valid = AddColumn("is_valid", typeof(short));
                 columnis_signed = AddColumn("is_signed", typeof(short));
                 columnis_online = AddColumn("is_online", typeof(short));
-                columnis_rectificativa = AddColumn("is_rectificativa", typeof(short));
+                // Bool, ca grila Mono sa deseneze bifa "R"; in baza de date ramane SMALLINT 0/1.
+                columnis_rectificativa = AddColumn("is_rectificativa", typeof(bool));
                 columndeclaratie_online_data = AddColumn("declaratie_online_data", typeof(DateTime));
                 columnidM = AddColumn("idM", typeof(string));
                 columnintern_id = AddColumn("intern_id", typeof(string));
@@ -328,7 +329,7 @@ namespace DeclaratiiANAF.Datasets
 
             private short GetShort(DataColumn column)
             {
-                return IsNull(column) ? (short)0 : (short)this[column];
+                return IsNull(column) ? (short)0 : Convert.ToInt16(this[column]);
             }
 
             private DateTime GetDate(DataColumn column)
