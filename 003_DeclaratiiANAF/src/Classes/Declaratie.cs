@@ -89,7 +89,11 @@ namespace DeclaratiiANAF.Classes
                         return stare;
                     }
                     string fisierRaspuns = Path.Combine(folder, Path.GetFileNameWithoutExtension(fisierDeclaratie) + "_" + idDescarcare + ".zip");
+                    // Urmarirea folderului sare fisierul cat timp programul il scrie: pe Mono, un cititor care il
+                    // deschide chiar atunci face ca scrierea sa esueze si sa lase fisierul gol.
+                    @global.frmMain.InvokeOnMainThread(() => @global.frmMain.ignoreFiles.Add(fisierRaspuns.ToLower()));
                     TaskResult raspuns = await spv.DescarcaRaspunsEFactura(idDescarcare, fisierRaspuns);
+                    @global.frmMain.InvokeOnMainThread(() => @global.frmMain.ignoreFiles.Remove(fisierRaspuns.ToLower()));
                     if (raspuns.Success)
                         @global.frmMain.SalveazaRecipisa(DrDeclaratie, fisierRaspuns, raspuns.Message);
                     return raspuns;
@@ -109,7 +113,9 @@ namespace DeclaratiiANAF.Classes
                 };
                 result = await pagina.Navigate();
                 if (!result.Success) return result;
+                @global.frmMain.InvokeOnMainThread(() => @global.frmMain.ignoreFiles.Add(fisierRecipisa.ToLower()));
                 result = new SPVHandler().SaveFile(pagina._byteArray, fisierRecipisa);
+                @global.frmMain.InvokeOnMainThread(() => @global.frmMain.ignoreFiles.Remove(fisierRecipisa.ToLower()));
                 if (!result.Success) return result;
                 IFileInfoPDF recipisa = @global.ParseFile(fisierRecipisa, true);
                 @global.frmMain.SalveazaRecipisa(DrDeclaratie, fisierRecipisa, recipisa.stareRecipisa);
