@@ -477,6 +477,21 @@ namespace DeclaratiiANAF.Tests
         }
 
         [Fact]
+        public void DeclaratiaOcupataCuDescarcareaRamaneIarRandulReincarcatPrimesteAlta()
+        {
+            DataTable tabel = new DataTable();
+            tabel.Columns.Add("id");
+            DataRow rand = tabel.Rows.Add("-7");
+            Declaratie ocupata = Declaratii.GetDeclaratie(rand);
+            typeof(Declaratie).GetProperty("IsBusy").SetValue(ocupata, true);
+            // Sincronizarea reincarca randurile: randul vechi iese din tabel cat timp recipisa lui se descarca.
+            tabel.Rows.Remove(rand);
+            DataRow reincarcat = tabel.Rows.Add("-7");
+            Assert.Same(reincarcat, Declaratii.GetDeclaratie(reincarcat).DrDeclaratie);
+            Assert.Same(rand, ocupata.DrDeclaratie);
+        }
+
+        [Fact]
         public void DatelMesajelorDauCaleaSiFiltrulZileiInOriceCultura()
         {
             Interfata.GolesteBaza();

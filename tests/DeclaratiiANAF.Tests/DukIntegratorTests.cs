@@ -217,6 +217,31 @@ namespace DeclaratiiANAF.Tests
                     Assert.Equal(new[] { "D300.jar", "D300_P.jar", "D394.jar", "D394_P.jar" }, Directory.GetFiles(Path.Combine(duk, "lib")).Select(Path.GetFileName).OrderBy(n => n));
                     Assert.Equal("D394;J2.0.0;P2.0.0.pdf", File.ReadAllText(Path.Combine(duk, "doc", "D394.pdf")));
                     Assert.Equal("1.0.0\nD112;J1.0.0;P1.0.0\nD300;J1.1.0;P1.0.0\nD394;J2.0.0;P2.0.0", File.ReadAllText(Path.Combine(duk, "config", "versiuniCurente.txt")));
+
+                    // D406 lipseste de pe site: descarcarea esueaza, iar versiunile raman cele de dinainte.
+                    File.Delete(Path.Combine(date, "D406.jar"));
+                    string eroare = null;
+                    Interfata.Ruleaza(() =>
+                    {
+                        var form = Interfata.Deschide(Fisiere.FolderNou());
+                        bool inchis = false;
+                        Interfata.LaDeschidere<Form_DukUpdate>(f =>
+                        {
+                            var grila = Interfata.Camp<DataGridView>(f, "extendedDataGridView1");
+                            f.GetType().GetMethod("extendedDataGridView1_CellClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                                .Invoke(f, new object[] { grila, new DataGridViewCellEventArgs(Interfata.Camp<DataGridViewColumn>(f, "Column_Use").Index, 0) });
+                            Func<string> mesaj = Mesaj();
+                            Interfata.Camp<Button>(f, "btn_Descarca").PerformClick();
+                            eroare = mesaj();
+                            f.Close();
+                            inchis = true;
+                        });
+                        Interfata.Camp<ToolStripMenuItem>(form, "toolStripMenuItemCustomText_CheckDukIntegrator").PerformClick();
+                        Interfata.Asteapta(() => inchis);
+                        form.Close();
+                    });
+                    Assert.StartsWith("Nu s-au putut descarca:", eroare);
+                    Assert.Equal("1.0.0\nD112;J1.0.0;P1.0.0\nD300;J1.1.0;P1.0.0\nD394;J2.0.0;P2.0.0", File.ReadAllText(Path.Combine(duk, "config", "versiuniCurente.txt")));
                 }
                 finally
                 {

@@ -80,6 +80,9 @@ namespace DeclaratiiANAF.Tests
             // Recipisa unei declaratii rectificative nu se leaga de declaratia initiala nesemnata.
             Fisiere.PdfDeclaratie(folder, "d300.pdf", Fisiere.D300("111", "Alfa SRL", 5, 2024), semnat: false);
             Fisiere.Recipisa(folder, "rec_d300.pdf", "INTERNT-3", "111", "D300", 5, 2024, rectificativa: true);
+            // Acelasi D300 ca XML si, cu aceeasi data, ca PDF nesemnat: ramane PDF-ul.
+            DateTime dataIunie = DateTime.Today.AddHours(-2);
+            File.SetLastWriteTime(Fisiere.Xml(folder, "d300_iun.xml", Fisiere.D300("111", "Alfa SRL", 6, 2024)), dataIunie);
 
             Interfata.Ruleaza(() =>
             {
@@ -93,7 +96,10 @@ namespace DeclaratiiANAF.Tests
                 // O declaratie depusa ramane in lista cand fisierul ei dispare; celelalte ies.
                 File.Delete(Path.Combine(folder, "d112.pdf"));
                 File.Delete(Path.Combine(folder, "d300.pdf"));
+                File.SetLastWriteTime(Fisiere.PdfDeclaratie(folder, "d300_iun.pdf", Fisiere.D300("111", "Alfa SRL", 6, 2024), semnat: false), dataIunie);
                 Interfata.Sincronizeaza(form);
+                Assert.Null(Interfata.Rand(form, "d300_iun.xml"));
+                Assert.NotNull(Interfata.Rand(form, "d300_iun.pdf"));
                 Assert.Equal("Fisierul nu mai exista pe disc!", Interfata.Rand(form, "d112.pdf")["declaratie_stare"]);
                 Assert.Null(Interfata.Rand(form, "d300.pdf"));
                 form.Close();

@@ -50,7 +50,9 @@ namespace DeclaratiiANAF.Classes
             {
                 RemoveDeclaratie(ID);
                 declaratie = new Declaratie(drDeclaratie);
-                _declaratii.Add(declaratie.ID, declaratie);
+                // A busy declaration is not removed above: it keeps its download, and the new row
+                // takes its place in the list.
+                _declaratii[declaratie.ID] = declaratie;
             }
 
             return declaratie;

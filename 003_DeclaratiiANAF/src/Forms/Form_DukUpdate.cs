@@ -128,14 +128,17 @@ namespace DeclaratiiANAF.Forms
 
             // Each selected entry contributes two library URLs (J then P) but only one document
             // URL.
+            // A cancelled or failed download leaves the config as it was, so the entries are
+            // offered again.
             using (Form_Download form_Download = new Form_Download(lib, CaleFolderDukIntegrator + @"\lib"))
-                form_Download.ShowDialog(this);
-            // Documents are downloaded only when a doc folder already exists; the config is
-            // updated either way, whatever the downloads did.
+                if (form_Download.ShowDialog(this) != DialogResult.OK)
+                    return;
+            // Documents are downloaded only when a doc folder already exists.
             if (Directory.Exists(CaleFolderDukIntegrator + @"\doc"))
             {
                 using (Form_Download form_Download = new Form_Download(declarations, CaleFolderDukIntegrator + @"\doc"))
-                    form_Download.ShowDialog(this);
+                    if (form_Download.ShowDialog(this) != DialogResult.OK)
+                        return;
             }
 
             // The first line of versiuniCurente.txt is kept as is and never matched; entries start

@@ -373,12 +373,12 @@ namespace DeclaratiiANAF.Forms
         {
 
             // A receipt already tied to a row by the same id and the same path (compared without
-            // case) returns false. The caller then keeps it in the pending receipt list.
+            // case) counts as paired, so it stays out of the pending receipt list.
             List<DS_Main.declaratiiRow> rows = ds_Main.declaratii.Where(declaratie => declaratie.recipisa_id == fiEx.idRecipisa && !declaratie.recipisa_fisier.IsNullOrEmpty() && declaratie.recipisa_fisier.ToLower() == fiEx.FilePath.ToLower()).ToList();
 
             if (rows.Count > 0)
             {
-                return false;
+                return true;
             }
 
             foreach (DS_Main.declaratiiRow drDeclaratieTemp in ds_Main.declaratii)

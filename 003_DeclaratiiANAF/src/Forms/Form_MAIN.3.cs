@@ -108,9 +108,9 @@ namespace DeclaratiiANAF.Forms
                 // they are.
                 ds_Main.mesaje_spv.AcceptChanges();
             }
-            catch
+            catch (Exception ex)
             {
-
+                Functions.AddToLogAsync("DeclaratiiANAF.log", Functions.GetFullErrorMessage(ex));
             }
             #endregion
 
@@ -301,9 +301,10 @@ namespace DeclaratiiANAF.Forms
                             MesajeEFactura listaMesajeSPV = Newtonsoft.Json.JsonConvert.DeserializeObject<MesajeEFactura>(status.Message, new Newtonsoft.Json.Converters.IsoDateTimeConverter { DateTimeFormat = "yyyyMMddHHmm" });
                             await UpdateOrInsertMesajeSPV(listaMesajeSPV,isEFact:true);
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
                             status.Success = false;
+                            status.Message = Functions.GetFullErrorMessage(ex);
                             await Functions.AddToLogAsync("DeclaratiiANAF.log", status.Message);
                             return status;
                         }
@@ -332,9 +333,10 @@ namespace DeclaratiiANAF.Forms
                             MesajeEFactura listaMesajeSPV = Newtonsoft.Json.JsonConvert.DeserializeObject<MesajeEFactura>(status.Message, new Newtonsoft.Json.Converters.IsoDateTimeConverter { DateTimeFormat = "yyyyMMddHHmm" });
                             await UpdateOrInsertMesajeSPV(listaMesajeSPV,isEFact: true);
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
                             status.Success = false;
+                            status.Message = Functions.GetFullErrorMessage(ex);
                             await Functions.AddToLogAsync("DeclaratiiANAF.log", status.Message);
                             return status;
                         }
@@ -396,7 +398,7 @@ namespace DeclaratiiANAF.Forms
             string filterId = ((string)cbo_FiltruSPV_ID.SelectedValue) ?? "";
             filtru.Clear();
             // The selected ID matches either the message id or the request id it belongs to.
-            filtru.Add(filterId.IsNullOrEmpty() ? "" : "(id="+filterId+") or (id_solicitare="+filterId+")");
+            filtru.Add(filterId.IsNullOrEmpty() ? "" : "((id="+filterId+") or (id_solicitare="+filterId+"))");
             filtru.Add(filterFirma.IsNullOrEmpty() ? "" : "cui='" + filterFirma + "'");
             filtru.Add(filterTip.IsNullOrEmpty() ? "" : "tip='" + filterTip + "'");
             // The date is compared as the first 10 characters of data_creare converted to a
@@ -530,6 +532,8 @@ namespace DeclaratiiANAF.Forms
 
         private void extendedDataGridView_MesajeSPV_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if ((bs_MesajeSPV.Current as DataRowView) == null)
+                return;
             OpenSPVMessage(bs_MesajeSPV.Current as DataRowView);
         }
 

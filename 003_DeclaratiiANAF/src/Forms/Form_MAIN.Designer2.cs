@@ -287,7 +287,7 @@ namespace DeclaratiiANAF.Forms
                     .OrderByDescending(a => a.is_online)
                     .ThenByDescending(a => a.is_signed)
                     .ThenByDescending(a => GetNonDbNullDate(a["declaratie_fisier_data"], a["declaratie_online_data"]))//sort by the last time the file was changed or submitted
-                    .ThenByDescending(a => a.fileType == "PDF" ? 2 : 1).ToList(); //sort by file type because pdf are preferred in to xml
+                    .ThenByDescending(a => a.fileType == "pdf" ? 2 : 1).ToList(); //sort by file type because pdf are preferred in to xml
                 // maxTime is the date of the best-ranked row. Only non-online rows whose file date
                 // is not older than this can survive.
                 maxTime = GetNonDbNullDate(declaratiiInDuplicat.First()["declaratie_fisier_data"], declaratiiInDuplicat.First()["declaratie_online_data"]);

@@ -491,6 +491,7 @@ namespace DeclaratiiANAF.Classes.SPV
             }
             catch (Exception e)
             {
+                fs?.Dispose();
                 res.Success = false;
                 res.Message = e.Message;
                 return res;
