@@ -181,6 +181,34 @@ namespace DeclaratiiANAF.Tests
             });
         }
 
+        /// <summary>
+        /// Apasa "Verifica actualizari DUKIntegrator" intr-o fereastra noua si ruleaza actiunea pe
+        /// dialogul de actualizare care se deschide.
+        /// </summary>
+        private static void VerificaActualizari(Action<Form_DukUpdate> peDialog)
+        {
+            Interfata.Ruleaza(() =>
+            {
+                var form = Interfata.Deschide(Fisiere.FolderNou());
+                bool inchis = false;
+                Interfata.LaDeschidere<Form_DukUpdate>(f =>
+                {
+                    peDialog(f);
+                    inchis = true;
+                });
+                Interfata.Camp<ToolStripMenuItem>(form, "toolStripMenuItemCustomText_CheckDukIntegrator").PerformClick();
+                Interfata.Asteapta(() => inchis);
+                form.Close();
+            });
+        }
+
+        /// <summary>Un clic pe coloana de bifare a randului dat.</summary>
+        private static void Bifeaza(Form_DukUpdate f, int rand)
+        {
+            f.GetType().GetMethod("extendedDataGridView1_CellClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(f, new object[] { Interfata.Camp<DataGridView>(f, "extendedDataGridView1"), new DataGridViewCellEventArgs(Interfata.Camp<DataGridViewColumn>(f, "Column_Use").Index, rand) });
+        }
+
         [Fact]
         public void ActualizareaListeazaDescarcaBifateleSiRescrieVersiunile()
         {
@@ -194,54 +222,33 @@ namespace DeclaratiiANAF.Tests
                     string duk = InstalareDuk("1.0.0\nD112;J1.0.0;P1.0.0\nD300;J1.0.0;P1.0.0\n", adresa + "versiuni.xml");
                     Directory.CreateDirectory(Path.Combine(duk, "doc"));
                     string[] listate = null;
-                    Interfata.Ruleaza(() =>
+                    VerificaActualizari(f =>
                     {
-                        var form = Interfata.Deschide(Fisiere.FolderNou());
-                        bool inchis = false;
-                        Interfata.LaDeschidere<Form_DukUpdate>(f =>
-                        {
-                            var grila = Interfata.Camp<DataGridView>(f, "extendedDataGridView1");
-                            listate = grila.Rows.Cast<DataGridViewRow>().Select(r => ((DeclaratieDuk)r.DataBoundItem).Nume).ToArray();
-                            // Se bifeaza D300 (noua) si D394 (lipsa), cu un clic pe coloana de bifare; D406 ramane.
-                            foreach (string nume in new[] { "D300", "D394" })
-                                f.GetType().GetMethod("extendedDataGridView1_CellClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                                    .Invoke(f, new object[] { grila, new DataGridViewCellEventArgs(Interfata.Camp<DataGridViewColumn>(f, "Column_Use").Index, Array.IndexOf(listate, nume)) });
-                            Interfata.Camp<Button>(f, "btn_Descarca").PerformClick();
-                            inchis = true;
-                        });
-                        Interfata.Camp<ToolStripMenuItem>(form, "toolStripMenuItemCustomText_CheckDukIntegrator").PerformClick();
-                        Interfata.Asteapta(() => inchis);
-                        form.Close();
+                        listate = Interfata.Camp<DataGridView>(f, "extendedDataGridView1").Rows.Cast<DataGridViewRow>().Select(r => ((DeclaratieDuk)r.DataBoundItem).Nume).ToArray();
+                        // Se bifeaza D300 (noua) si D394 (lipsa), cu un clic pe coloana de bifare; D406 ramane.
+                        foreach (string nume in new[] { "D300", "D394" })
+                            Bifeaza(f, Array.IndexOf(listate, nume));
+                        Interfata.Camp<Button>(f, "btn_Descarca").PerformClick();
                     });
                     Assert.Equal(new[] { "D300", "D394", "D406" }, listate.OrderBy(n => n));
                     Assert.Equal(new[] { "D300.jar", "D300_P.jar", "D394.jar", "D394_P.jar" }, Directory.GetFiles(Path.Combine(duk, "lib")).Select(Path.GetFileName).OrderBy(n => n));
                     Assert.Equal("D394;J2.0.0;P2.0.0.pdf", File.ReadAllText(Path.Combine(duk, "doc", "D394.pdf")));
-                    Assert.Equal("1.0.0\nD112;J1.0.0;P1.0.0\nD300;J1.1.0;P1.0.0\nD394;J2.0.0;P2.0.0", File.ReadAllText(Path.Combine(duk, "config", "versiuniCurente.txt")));
+                    string versiuni = "1.0.0\nD112;J1.0.0;P1.0.0\nD300;J1.1.0;P1.0.0\nD394;J2.0.0;P2.0.0";
+                    Assert.Equal(versiuni, File.ReadAllText(Path.Combine(duk, "config", "versiuniCurente.txt")));
 
                     // D406 lipseste de pe site: descarcarea esueaza, iar versiunile raman cele de dinainte.
                     File.Delete(Path.Combine(date, "D406.jar"));
                     string eroare = null;
-                    Interfata.Ruleaza(() =>
+                    VerificaActualizari(f =>
                     {
-                        var form = Interfata.Deschide(Fisiere.FolderNou());
-                        bool inchis = false;
-                        Interfata.LaDeschidere<Form_DukUpdate>(f =>
-                        {
-                            var grila = Interfata.Camp<DataGridView>(f, "extendedDataGridView1");
-                            f.GetType().GetMethod("extendedDataGridView1_CellClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                                .Invoke(f, new object[] { grila, new DataGridViewCellEventArgs(Interfata.Camp<DataGridViewColumn>(f, "Column_Use").Index, 0) });
-                            Func<string> mesaj = Mesaj();
-                            Interfata.Camp<Button>(f, "btn_Descarca").PerformClick();
-                            eroare = mesaj();
-                            f.Close();
-                            inchis = true;
-                        });
-                        Interfata.Camp<ToolStripMenuItem>(form, "toolStripMenuItemCustomText_CheckDukIntegrator").PerformClick();
-                        Interfata.Asteapta(() => inchis);
-                        form.Close();
+                        Bifeaza(f, 0);
+                        Func<string> mesaj = Mesaj();
+                        Interfata.Camp<Button>(f, "btn_Descarca").PerformClick();
+                        eroare = mesaj();
+                        f.Close();
                     });
                     Assert.StartsWith("Nu s-au putut descarca:", eroare);
-                    Assert.Equal("1.0.0\nD112;J1.0.0;P1.0.0\nD300;J1.1.0;P1.0.0\nD394;J2.0.0;P2.0.0", File.ReadAllText(Path.Combine(duk, "config", "versiuniCurente.txt")));
+                    Assert.Equal(versiuni, File.ReadAllText(Path.Combine(duk, "config", "versiuniCurente.txt")));
                 }
                 finally
                 {
