@@ -245,9 +245,10 @@ namespace DeclaratiiANAF.Tests
             {
                 try
                 {
-                    Interfata.Asteapta(() => { try { new TcpClient("127.0.0.2", 443).Dispose(); return true; } catch (SocketException) { return false; } }, 20);
                     Interfata.Ruleaza(() =>
                     {
+                        // Asteptarea face DoEvents: pe firul interfetei, ca orice alt test.
+                        Interfata.Asteapta(() => { try { new TcpClient("127.0.0.2", 443).Dispose(); return true; } catch (SocketException) { return false; } }, 20);
                         var form = Interfata.Deschide(folder);
                         using (var dialoguri = new Dialoguri())
                         {
