@@ -50,7 +50,8 @@ namespace DeclaratiiANAF.Tests
 
         private static void AsteaptaFisier(string fisier, int secunde = 60)
         {
-            for (int i = 0; i < secunde * 10 && !File.Exists(fisier); i++)
+            // Fisierul apare inainte sa fie scris: se asteapta si continutul lui.
+            for (int i = 0; i < secunde * 10 && !(File.Exists(fisier) && new FileInfo(fisier).Length > 0); i++)
                 Thread.Sleep(100);
             Assert.True(File.Exists(fisier), fisier + " nu a aparut");
         }
