@@ -26,6 +26,10 @@ namespace UpdateProgram
                 {
                     process.Kill();
                     process.WaitForExit();
+                    // Under Mono, WaitForExit returns at once for a process that another program
+                    // started; the killed process is awaited until it leaves the process list.
+                    for (int i = 0; i < 50 && Array.Exists(System.Diagnostics.Process.GetProcessesByName(args[0]), p => p.Id == process.Id); i++)
+                        System.Threading.Thread.Sleep(100);
                 }
 
                 // Re-query after the kills: if any process with this name is still listed (for
