@@ -110,7 +110,7 @@ namespace DeclaratiiANAF.Forms
             }
             catch (Exception ex)
             {
-                Functions.AddToLogAsync("DeclaratiiANAF.log", Functions.GetFullErrorMessage(ex));
+                @global.LogError(ex);
             }
             #endregion
 
