@@ -48,7 +48,7 @@ namespace DeclaratiiANAF.Tests
             return mesaj;
         }
 
-        private static void AsteaptaFisier(string fisier, int secunde = 60)
+        internal static void AsteaptaFisier(string fisier, int secunde = 60)
         {
             // Fisierul apare inainte sa fie scris: se asteapta si continutul lui.
             for (int i = 0; i < secunde * 10 && !(File.Exists(fisier) && new FileInfo(fisier).Length > 0); i++)

@@ -68,8 +68,7 @@ namespace DeclaratiiANAF.Tests
             Process actualizare = Process.Start(new ProcessStartInfo("mono", $"\"{Path.Combine(aplicatie, "UpdateProgram.exe")}\" {numeProces}") { UseShellExecute = false });
             Assert.True(actualizare.WaitForExit(30000));
             Assert.True(deOprit.WaitForExit(5000));
-            for (int i = 0; i < 100 && !(File.Exists(marcaj) && new FileInfo(marcaj).Length > 0); i++)
-                Thread.Sleep(100);
+            MeniulProgramuluiTests.AsteaptaFisier(marcaj, 10);
             Assert.Equal("da", File.ReadAllText(marcaj));
             Directory.Delete(radacina, true);
         }
