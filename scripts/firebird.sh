@@ -1,6 +1,6 @@
 #!/bin/bash
 # Porneste serverul Firebird 3 (fara systemd), fixeaza parola SYSDBA (masterkey) si creeaza
-# baza de date din 003_DeclaratiiANAF/Database/declaratii.sql cand lipseste.
+# baza de date din DeclaratiiANAF/Database/declaratii.sql cand lipseste.
 # Folosire: scripts/firebird.sh [cale.fdb] [--noua]   (--noua o recreeaza goala)
 set -e
 ROOT=$(cd "$(dirname "$0")/.." && pwd)
@@ -21,7 +21,7 @@ if [ "$2" = "--noua" ] && [ -f "$DB" ]; then
 fi
 if [ ! -f "$DB" ]; then
   TMP=$(mktemp)
-  { echo "CREATE DATABASE 'localhost:$DB' USER 'SYSDBA' PASSWORD 'masterkey' DEFAULT CHARACTER SET UTF8;"; cat "$ROOT/003_DeclaratiiANAF/Database/declaratii.sql"; } > "$TMP"
+  { echo "CREATE DATABASE 'localhost:$DB' USER 'SYSDBA' PASSWORD 'masterkey' DEFAULT CHARACTER SET UTF8;"; cat "$ROOT/DeclaratiiANAF/Database/declaratii.sql"; } > "$TMP"
   isql-fb -q -i "$TMP"
   rm -f "$TMP"
 fi

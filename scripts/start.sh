@@ -4,10 +4,10 @@
 set -e
 ROOT=$(cd "$(dirname "$0")/.." && pwd)
 cd "$ROOT"
-[ -f 003_DeclaratiiANAF/bin/Debug/DeclaratiiANAF.exe ] || dotnet build DeclaratiiANAF.slnx -nologo -v q
+[ -f DeclaratiiANAF/bin/Debug/DeclaratiiANAF.exe ] || dotnet build DeclaratiiANAF.slnx -nologo -v q
 scripts/firebird.sh
 export MONO_IOMAP=all
 if [ -z "$DISPLAY" ]; then
-  exec xvfb-run -a -s "-screen 0 1280x800x24" mono 003_DeclaratiiANAF/bin/Debug/DeclaratiiANAF.exe "$@"
+  exec xvfb-run -a -s "-screen 0 1280x800x24" mono DeclaratiiANAF/bin/Debug/DeclaratiiANAF.exe "$@"
 fi
-exec mono 003_DeclaratiiANAF/bin/Debug/DeclaratiiANAF.exe "$@"
+exec mono DeclaratiiANAF/bin/Debug/DeclaratiiANAF.exe "$@"
