@@ -15,13 +15,12 @@ namespace DeclaratiiANAF.Forms
 {
     public partial class Form_MAIN : Form
     {
-        #region DATA GRID VIEW GENERAL
+        #region Windows Form Designer generated code
 
         /// <summary>
-        /// Builds the SPV filter combos, the declarations grid with its context menu, and the tabs;
-        /// all three SPV filters share one selection handler.
+        /// Builds the SPV filter combos, the declarations grid with its context menu, and the tabs.
         /// </summary>
-        private void InitializeComponentPart4()
+        private void InitializeComponentListaDeclaratiiSiTaburi()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form_MAIN));
             DataGridViewCellStyle dataGridViewCellStyle1 = new DataGridViewCellStyle();

@@ -10,7 +10,7 @@ namespace DeclaratiiANAF.Forms
         /// <summary>
         /// File watcher events are marshalled onto the UI thread through SynchronizingObject.
         /// </summary>
-        private void InitializeComponentPart3()
+        private void InitializeComponentComponenteSiSPV()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(Form_MAIN));
             DataGridViewCellStyle dataGridViewCellStyle1 = new DataGridViewCellStyle();

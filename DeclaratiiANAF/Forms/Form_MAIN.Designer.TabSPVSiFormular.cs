@@ -9,7 +9,7 @@ namespace DeclaratiiANAF.Forms
 {
     public partial class Form_MAIN
     {
-        private void InitializeComponentPart5()
+        private void InitializeComponentTabSPVSiFormular()
         {
             var resources = new System.ComponentModel.ComponentResourceManager(typeof(Form_MAIN));
             

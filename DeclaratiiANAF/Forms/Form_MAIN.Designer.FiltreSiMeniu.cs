@@ -3,11 +3,10 @@ namespace DeclaratiiANAF.Forms
     public partial class Form_MAIN
     {
         /// <summary>
-        /// Designer code, second part: the rest of the declaration filters, the hidden buttons
-        /// of the declarations tab and the main menu with its "Operatii
-        /// speciale" submenu. Called from InitializeComponent right after cbo_FiltruDepus.Cursor.
+        /// The rest of the declaration filters, the hidden buttons of the declarations tab and the
+        /// main menu with its "Operatii speciale" submenu.
         /// </summary>
-        private void InitializeComponentPart2()
+        private void InitializeComponentFiltreSiMeniu()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form_MAIN));
             this.cbo_FiltruDepus.DataGridViewComboBox.AllowUserToResizeColumns = false;
