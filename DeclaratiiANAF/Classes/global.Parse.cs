@@ -52,7 +52,7 @@ namespace DeclaratiiANAF.Classes
 
     public static partial class @global
     {
-        public static Dictionary<string, DeclaratieInfo> declList = CreeazaListaDeclaratii();
+        public static Dictionary<string, DeclaratieInfo> listaDeclaratii = CreeazaListaDeclaratii();
 
         /// <summary>
         /// Tipul unei declaratii ANAF vine din spatiul de nume al radacinii XML-ului
@@ -143,7 +143,7 @@ namespace DeclaratiiANAF.Classes
             string[] segmente = spatiuNume.Split(':');
             string tip = spatiuNume.StartsWith("mfp:anaf:dgti:") && segmente.Length > 3 ? segmente[3] : segmente.Last();
             tip = tip.ToUpper();
-            return declList.ContainsKey(tip) ? tip : null;
+            return listaDeclaratii.ContainsKey(tip) ? tip : null;
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace DeclaratiiANAF.Classes
         {
             string tip = GetTipDeclaratie(xmlDoc);
             if (tip == null) return false;
-            DeclaratieInfo info = declList[tip];
+            DeclaratieInfo info = listaDeclaratii[tip];
             fileInfo.declaratieTip = tip;
             fileInfo.TipDocument = ETipDocument.Declaratie;
             fileInfo.cif = CitesteAtribut(xmlDoc, info.Variatii_CodFiscal) ?? "";
@@ -273,7 +273,7 @@ namespace DeclaratiiANAF.Classes
             if (text == null || !text.ToUpper().Contains("RECIPISA")) return;
             string tip = CitesteEticheta(text, "Tip declaratie")?.ToUpper();
             string numar = CitesteEticheta(text, "Numar de inregistrare");
-            if (tip == null || numar == null || !declList.ContainsKey(tip)) return;
+            if (tip == null || numar == null || !listaDeclaratii.ContainsKey(tip)) return;
             fileInfo.TipDocument = ETipDocument.Recipisa;
             fileInfo.declaratieTip = tip;
             fileInfo.idRecipisa = numar;

@@ -26,7 +26,7 @@ namespace DeclaratiiANAF.Classes
         public static bool TESTMODE = false;
         public static string cui = string.Empty;
         public static object updateDatabaseLockMain = new object();
-        public static CultureInfo ci = new CultureInfo("ro-RO");
+        public static CultureInfo culturaRomana = new CultureInfo("ro-RO");
         public static string[] luni = { "Ianuarie", "Februarie", "Martie", "Aprilie", "Mai", "Iunie", "Iulie", "August", "Septembrie", "Octombrie", "Noiembrie", "Decembrie" };
 
         public static Image bmp_Anaf = Resources.anaf;

@@ -15,27 +15,27 @@ namespace DeclaratiiANAF.Forms
         /// </summary>
         private void UpdateImage(DataRow drDeclaratie)
         {
-            bool flag1 = ControlLibrary2015.Functions.ParseBoolObject(drDeclaratie["is_valid"]);
-            bool flag2 = ControlLibrary2015.Functions.ParseBoolObject(drDeclaratie["is_online"]);
+            bool isValid = ControlLibrary2015.Functions.ParseBoolObject(drDeclaratie["is_valid"]);
+            bool isOnline = ControlLibrary2015.Functions.ParseBoolObject(drDeclaratie["is_online"]);
             // Precedence matters: & binds tighter than ||, so this reads is_online OR (has receipt
             // AND valid). An online row gets the authority icon even when invalid.
-            if (flag2 || drDeclaratie["recipisa_id"].ToString() != string.Empty & flag1)
+            if (isOnline || drDeclaratie["recipisa_id"].ToString() != string.Empty & isValid)
             {
-                drDeclaratie["imagine"] = (object)Classes.global.bmp_Anaf;
+                drDeclaratie["imagine"] = Classes.global.bmp_Anaf;
             }
             else
             {
                 // Invalid rows get the red icon by file type; the signed flag is never checked for
                 // them.
-                if (!flag1)
+                if (!isValid)
                 {
                     switch (drDeclaratie["filetype"].ToString())
                     {
                         case "pdf":
-                            drDeclaratie["imagine"] = (object)Classes.global.bmp_PdfRed;
+                            drDeclaratie["imagine"] = Classes.global.bmp_PdfRed;
                             return;
                         case "xml":
-                            drDeclaratie["imagine"] = (object)Classes.global.bmp_XmlRed;
+                            drDeclaratie["imagine"] = Classes.global.bmp_XmlRed;
                             return;
                         // Types other than "pdf" or "xml" leave the image unchanged.
                         default:
@@ -45,17 +45,17 @@ namespace DeclaratiiANAF.Forms
                 else if (ControlLibrary2015.Functions.ParseBoolObject(drDeclaratie["is_signed"]))
                 {
                     // A signed valid row shows the signed-PDF icon whatever its file type.
-                    drDeclaratie["imagine"] = (object)Classes.global.bmp_PdfSigned;
+                    drDeclaratie["imagine"] = Classes.global.bmp_PdfSigned;
                 }
                 else
                 {
                     switch (drDeclaratie["filetype"].ToString())
                     {
                         case "pdf":
-                            drDeclaratie["imagine"] = (object)Classes.global.bmp_Pdf;
+                            drDeclaratie["imagine"] = Classes.global.bmp_Pdf;
                             return;
                         case "xml":
-                            drDeclaratie["imagine"] = (object)Classes.global.bmp_Xml;
+                            drDeclaratie["imagine"] = Classes.global.bmp_Xml;
                             return;
                         default:
                             return;

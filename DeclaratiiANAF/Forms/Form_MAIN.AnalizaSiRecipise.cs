@@ -26,7 +26,7 @@ namespace DeclaratiiANAF.Forms
         private void AnalizeazaFisierDeclaratie(string filePath)
         {
             DataRow drDeclaratieTemp;
-            string tmpStare = "";
+            string stareAtasamente = "";
 
             // Known files are refreshed in place. Unknown files are parsed and then inserted as a
             // declaration or kept as a receipt.
@@ -51,18 +51,18 @@ namespace DeclaratiiANAF.Forms
                             drDeclaratieTemp["declaratie_fisier_data"] = fi.LastWriteTime;
                             if (filePath.EndsWith(".pdf"))
                             {
-                                tmpStare = Declaratie.CheckPdfAttachments(filePath);
+                                stareAtasamente = Declaratie.CheckPdfAttachments(filePath);
                                 // Online rows keep their status from the receipt; only offline
                                 // rows take the PDF attachment check result.
                                 if (!ControlLibrary2015.Functions.ParseBoolObject(drDeclaratieTemp["is_online"]))
                                 {
-                                    drDeclaratieTemp["declaratie_stare"] = VFP.LEFT(tmpStare, 2000);
+                                    drDeclaratieTemp["declaratie_stare"] = VFP.LEFT(stareAtasamente, 2000);
                                 }
                                 // IsOnlineAndLocked rows keep their stored validity and signature
                                 // flags.
                                 if (!Declaratie.IsOnlineAndLocked(drDeclaratieTemp))
                                 {
-                                    drDeclaratieTemp["is_valid"] = tmpStare == "ok";
+                                    drDeclaratieTemp["is_valid"] = stareAtasamente == "ok";
                                     drDeclaratieTemp["is_signed"] = AsposeExtensions.HasSignature(filePath);
                                 }
                             }
@@ -89,7 +89,7 @@ namespace DeclaratiiANAF.Forms
                             }
                             else if (filePath.EndsWith(".pdf") && !Declaratie.IsOnlineAndLocked(drDeclaratieTemp))
                             {
-                                drDeclaratieTemp["declaratie_stare"] = VFP.LEFT(tmpStare, 2000);
+                                drDeclaratieTemp["declaratie_stare"] = VFP.LEFT(stareAtasamente, 2000);
                             }
 
 
@@ -157,12 +157,12 @@ namespace DeclaratiiANAF.Forms
                                 drDeclaratieTemp["actualizat"] = true;
                                 if (fiEx.FilePath.EndsWith(".pdf"))
                                 {
-                                    tmpStare = Declaratie.CheckPdfAttachments(fiEx.FilePath);
+                                    stareAtasamente = Declaratie.CheckPdfAttachments(fiEx.FilePath);
                                     if (!ControlLibrary2015.Functions.ParseBoolObject(drDeclaratieTemp["is_online"]))
                                     {
-                                        drDeclaratieTemp["declaratie_stare"] = VFP.LEFT(tmpStare, 2000);
+                                        drDeclaratieTemp["declaratie_stare"] = VFP.LEFT(stareAtasamente, 2000);
                                     }
-                                    drDeclaratieTemp["is_valid"] = tmpStare == "ok";
+                                    drDeclaratieTemp["is_valid"] = stareAtasamente == "ok";
                                     drDeclaratieTemp["is_signed"] = fiEx.isSigned;
                                 }
 
@@ -204,7 +204,7 @@ namespace DeclaratiiANAF.Forms
                             Invoke(new Action(() =>
                             {
                                 _dtFiltruDeclaratii.Rows.Add(fiEx.declaratieTip,
-                                @global.declList[fiEx.declaratieTip].Nume, fiEx.declaratieTip, $"declaratie_tip='{fiEx.declaratieTip}'");
+                                @global.listaDeclaratii[fiEx.declaratieTip].Nume, fiEx.declaratieTip, $"declaratie_tip='{fiEx.declaratieTip}'");
                             }));
                             _listaTipuriDeclaratii.Add(fiEx.declaratieTip);
                         }
@@ -269,10 +269,10 @@ namespace DeclaratiiANAF.Forms
                                 }
                             }
                         }
-                        tmpStare = "";
+                        stareAtasamente = "";
                         if (filePath.EndsWith(".pdf"))
                         {
-                            tmpStare = Declaratie.CheckPdfAttachments(filePath);
+                            stareAtasamente = Declaratie.CheckPdfAttachments(filePath);
                         }
                     
                         drDeclaratie = null;
@@ -298,7 +298,7 @@ namespace DeclaratiiANAF.Forms
                             drDeclaratie["declaratie_stare"] = VFP.LEFT(fiEx.stareRecipisa, 2000);
                             // A row with a receipt counts as valid and online even if its
                             // attachment check failed.
-                            drDeclaratie["is_valid"] = fiEx.idRecipisa != "" || tmpStare == "ok";
+                            drDeclaratie["is_valid"] = fiEx.idRecipisa != "" || stareAtasamente == "ok";
                             drDeclaratie["is_signed"] = fiEx.isSigned;
                             drDeclaratie["is_online"] = fiEx.idRecipisa != "";
                             drDeclaratie["is_rectificativa"] = fiEx.isRectificativa;
@@ -396,20 +396,20 @@ namespace DeclaratiiANAF.Forms
                         // A row qualifies when it is a PDF and is either signed or a D212. XML
                         // rows qualify only when checkXml is set, and then they qualify whatever
                         // their signature.
-                        bool stop = drDeclaratieTemp.fileType == "pdf" && (drDeclaratieTemp.is_signed == 1 || drDeclaratieTemp.declaratie_tip == "D212");
+                        bool eligibil = drDeclaratieTemp.fileType == "pdf" && (drDeclaratieTemp.is_signed == 1 || drDeclaratieTemp.declaratie_tip == "D212");
                         // Invoice rows and e-invoice upload answers always take the XML path, even
                         // when the caller passed checkXml as false.
                         checkXml = checkXml || drDeclaratieTemp.declaratie_tip == "INVOICE-2" || fiEx.TipDocument == ETipDocument.RaspunsUploadEFactura;
                         if (checkXml)
                         {
-                            stop = stop || drDeclaratieTemp.fileType == "xml";
+                            eligibil = eligibil || drDeclaratieTemp.fileType == "xml";
                         }
                         else
                         {
-                            stop = stop && drDeclaratieTemp.fileType != "xml";
+                            eligibil = eligibil && drDeclaratieTemp.fileType != "xml";
                         }
 
-                        if (stop)
+                        if (eligibil)
                         {
                             bool recipisaLipsa = drDeclaratieTemp.recipisa_id.IsNullOrEmpty();
                             // An e-invoice upload answer has no receipt file of its own, so only
@@ -507,7 +507,7 @@ namespace DeclaratiiANAF.Forms
 
         private void backgroundWorker_DescarcaRecipise_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            System.Threading.Thread.CurrentThread.CurrentCulture = @global.ci;
+            System.Threading.Thread.CurrentThread.CurrentCulture = @global.culturaRomana;
             // Only declarations submitted online within the last 59 days, counted from midnight,
             // are checked for a missing receipt.
             dtMinOnline = DateTime.Now.AddDays(-59).Date;
@@ -521,7 +521,7 @@ namespace DeclaratiiANAF.Forms
                 DataRow drDeclaratie = ds_Main.declaratii.Rows[i];
                 // Each download is waited on synchronously, so rows are handled one at a time. In
                 // this loop a failed download does not stop the loop.
-                TaskResult success = DescarcaRecipisa(drDeclaratie).Result;
+                TaskResult rezultat = DescarcaRecipisa(drDeclaratie).Result;
             }
         }
 
@@ -529,7 +529,7 @@ namespace DeclaratiiANAF.Forms
         {
             try
             {
-                System.Threading.Thread.CurrentThread.CurrentCulture = @global.ci;
+                System.Threading.Thread.CurrentThread.CurrentCulture = @global.culturaRomana;
                 dtMinOnline = DateTime.Now.AddDays(-59).Date;
                 InvokeOnMainThread(new Action(() =>
                 {
@@ -545,10 +545,10 @@ namespace DeclaratiiANAF.Forms
                     }
                     DataRow drDeclaratie = (extendedDataGridView_Declaratii.Rows[i].DataBoundItem as DataRowView).Row;
 
-                    TaskResult success = DescarcaRecipisa(drDeclaratie).Result;
+                    TaskResult rezultat = DescarcaRecipisa(drDeclaratie).Result;
                     // Unlike the full run, the run over visible rows stops at the first failed
                     // download.
-                    if (!success.Success)
+                    if (!rezultat.Success)
                     {
                         break;
                     }
@@ -592,8 +592,7 @@ namespace DeclaratiiANAF.Forms
                         progressBarEx_Declaratii.Value += 1;
                         lbl_InfoProgress.Text = $"{progressBarEx_Declaratii.Value} / {progressBarEx_Declaratii.Maximum}";
                     }));
-                    result = await Declaratii.GetDeclaratie(drDeclaratie).DescarcaRecipisa();
-                    return result;
+                    return await Declaratii.GetDeclaratie(drDeclaratie).DescarcaRecipisa();
                     
                 }
             }

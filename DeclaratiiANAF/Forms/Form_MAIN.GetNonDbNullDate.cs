@@ -21,24 +21,24 @@ namespace DeclaratiiANAF.Forms
 {
     public partial class Form_MAIN
     {
-        public DateTime GetNonDbNullDate(object datetime1, object datetime2)
+        public DateTime GetNonDbNullDate(object data, object dataAlternativa)
         {
             DateTime result = DateTime.MinValue;
 
-            if (datetime1 is DBNull || datetime1 == null)
+            if (data is DBNull || data == null)
             {
-                if (datetime2 is DBNull || datetime2 == null)
+                if (dataAlternativa is DBNull || dataAlternativa == null)
                     return result;
                 else
                 {
-                    DateTime.TryParse(datetime2.ToString(), out result);
+                    DateTime.TryParse(dataAlternativa.ToString(), out result);
                     return result;
                 }
 
             }
             else
             {
-                DateTime.TryParse(datetime1.ToString(), out result);
+                DateTime.TryParse(data.ToString(), out result);
                 return result;
             }
         }

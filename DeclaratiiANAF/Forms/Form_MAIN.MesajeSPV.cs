@@ -79,11 +79,11 @@ namespace DeclaratiiANAF.Forms
         private void AsociazaMesajeCuFisiereleDejaExistente()
         {
             #region Salvez fisierul impreuna cu mesajul SPV
-            var cn2 = @global.GetDataConnection();
-            var cmd2 = cn2.CreateCommand();
-            cmd2.CommandText = "UPDATE mesaje_spv SET fisier=@fisier WHERE id=@id";
-            cmd2.Parameters.Add("@id", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar);
-            cmd2.Parameters.Add("@fisier", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar);
+            var cnSalveazaFisier = @global.GetDataConnection();
+            var cmdSalveazaFisier = cnSalveazaFisier.CreateCommand();
+            cmdSalveazaFisier.CommandText = "UPDATE mesaje_spv SET fisier=@fisier WHERE id=@id";
+            cmdSalveazaFisier.Parameters.Add("@id", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar);
+            cmdSalveazaFisier.Parameters.Add("@fisier", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar);
             try
             {
                 string numeFisier;
@@ -96,11 +96,11 @@ namespace DeclaratiiANAF.Forms
                         if (File.Exists(numeFisier))
                         {
                             dr["fisier"] = numeFisier;
-                            cmd2.Parameters["@id"].Value = dr["id"];
-                            cmd2.Parameters["@fisier"].Value = numeFisier;
-                            Functions.OpenConnection(cmd2);
-                            cmd2.ExecuteNonQuery();
-                            Functions.CloseConnection(cmd2);
+                            cmdSalveazaFisier.Parameters["@id"].Value = dr["id"];
+                            cmdSalveazaFisier.Parameters["@fisier"].Value = numeFisier;
+                            Functions.OpenConnection(cmdSalveazaFisier);
+                            cmdSalveazaFisier.ExecuteNonQuery();
+                            Functions.CloseConnection(cmdSalveazaFisier);
                         }
                     }
                 }
@@ -187,11 +187,11 @@ namespace DeclaratiiANAF.Forms
                             if (dt.Rows.Count > 0)
                             {
                                 drMesaj["fisier"] = dt.Rows[0]["rec_fisier"];
-                                cmd2.Parameters["@id"].Value = drMesaj["id"];
-                                cmd2.Parameters["@fisier"].Value = dt.Rows[0]["rec_fisier"];
-                                Functions.OpenConnection(cmd2);
-                                cmd2.ExecuteNonQuery();
-                                Functions.CloseConnection(cmd2);
+                                cmdSalveazaFisier.Parameters["@id"].Value = drMesaj["id"];
+                                cmdSalveazaFisier.Parameters["@fisier"].Value = dt.Rows[0]["rec_fisier"];
+                                Functions.OpenConnection(cmdSalveazaFisier);
+                                cmdSalveazaFisier.ExecuteNonQuery();
+                                Functions.CloseConnection(cmdSalveazaFisier);
                             }
                         }
                     }
@@ -497,8 +497,7 @@ namespace DeclaratiiANAF.Forms
 
         private void toolStripMenuItemCustomText_TiparesteDocument_Click(object sender, EventArgs e)
         {
-            var drMes = bs_MesajeSPV.Current as DataRowView;
-            TiparesteDocument(drMes["fisier"].ToString(), Settings.Default.ImprimantaRecipisa);
+            TiparesteDocument((bs_MesajeSPV.Current as DataRowView)["fisier"].ToString(), Settings.Default.ImprimantaRecipisa);
         }
 
         private void extendedDataGridView_MesajeSPV_MouseDown(object sender, MouseEventArgs e)
@@ -570,22 +569,22 @@ namespace DeclaratiiANAF.Forms
         /// Builds the local path for a message: the SPV directory for its company, type and date,
         /// then "yyyy.MM.dd_id". e-invoice replies get .zip and other messages get .pdf.
         /// </summary>
-        public string GetNumeMesajSPV(DataRow drvMesajSPV)
+        public string GetNumeMesajSPV(DataRow drMesajSPV)
         {
-            string id = drvMesajSPV["id"].ToString().Trim();
-            string cui = drvMesajSPV["cui"].ToString().Trim();
-            bool isEFact = drvMesajSPV["is_ef"].ParseBoolObject();
+            string id = drMesajSPV["id"].ToString().Trim();
+            string cui = drMesajSPV["cui"].ToString().Trim();
+            bool isEFact = drMesajSPV["is_ef"].ParseBoolObject();
             // data_creare is parsed with the application's culture, and the same culture has to be
             // used wherever the name is built.
-            DateTime date = DateTime.Parse(Convert.ToString(drvMesajSPV["data_creare"], DeclaratiiANAF.Classes.@global.ci), DeclaratiiANAF.Classes.@global.ci);
+            DateTime date = DateTime.Parse(Convert.ToString(drMesajSPV["data_creare"], DeclaratiiANAF.Classes.@global.culturaRomana), DeclaratiiANAF.Classes.@global.culturaRomana);
             string fileName;
             if (isEFact)
             {
-                fileName = $@"{DeclaratiiANAF.Classes.@global.GetSPVDirectory(cui, drvMesajSPV["firma"].ToString(), drvMesajSPV["tip"].ToString(), date)}\{date.ToString("yyyy.MM.dd")}_{id}.zip";
+                fileName = $@"{DeclaratiiANAF.Classes.@global.GetSPVDirectory(cui, drMesajSPV["firma"].ToString(), drMesajSPV["tip"].ToString(), date)}\{date.ToString("yyyy.MM.dd")}_{id}.zip";
             }
             else
             {
-                fileName = $@"{DeclaratiiANAF.Classes.@global.GetSPVDirectory(cui, drvMesajSPV["firma"].ToString(), drvMesajSPV["tip"].ToString(), date)}\{date.ToString("yyyy.MM.dd")}_{id}.pdf";
+                fileName = $@"{DeclaratiiANAF.Classes.@global.GetSPVDirectory(cui, drMesajSPV["firma"].ToString(), drMesajSPV["tip"].ToString(), date)}\{date.ToString("yyyy.MM.dd")}_{id}.pdf";
             }
             return fileName;
         }
@@ -594,7 +593,6 @@ namespace DeclaratiiANAF.Forms
         {
             string id = drvMesajSPV["id"].ToString().Trim();
             string cui = drvMesajSPV["cui"].ToString().Trim();
-            DateTime date = DateTime.Parse(Convert.ToString(drvMesajSPV["data_creare"], DeclaratiiANAF.Classes.@global.ci), DeclaratiiANAF.Classes.@global.ci);
             string fileName = GetNumeMesajSPV(drvMesajSPV.Row);
             TaskResult tResult = new TaskResult();
             // An e-invoice reply is downloaded through OAuth2 or through the certificate,

@@ -233,9 +233,9 @@ namespace DeclaratiiANAF.Forms
                 string luna = drDeclaratie["luna"].ToString();
                 string an = drDeclaratie["an"].ToString();
                 string cui = drDeclaratie["cui"].ToString().Trim();
-                if (@global.declList.ContainsKey(tip) && !_listaTipuriDeclaratii.Contains(tip))
+                if (@global.listaDeclaratii.ContainsKey(tip) && !_listaTipuriDeclaratii.Contains(tip))
                 {
-                    _dtFiltruDeclaratii.Rows.Add(tip, @global.declList[tip].Nume, tip, $"declaratie_tip='{tip}'");
+                    _dtFiltruDeclaratii.Rows.Add(tip, @global.listaDeclaratii[tip].Nume, tip, $"declaratie_tip='{tip}'");
                     _listaTipuriDeclaratii.Add(tip);
                 }
                 if (int.TryParse(luna, out int numarLuna) && numarLuna >= 1 && numarLuna <= 12 && !_listaLuni.Contains(luna))

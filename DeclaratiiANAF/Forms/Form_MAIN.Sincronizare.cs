@@ -28,11 +28,11 @@ namespace DeclaratiiANAF.Forms
             //eveniment principal, intra pe sincronizare cu browse-ul principal
 
 
-            Thread.CurrentThread.CurrentCulture = global.ci;
+            Thread.CurrentThread.CurrentCulture = global.culturaRomana;
 
             _listaRecipiseDeclaratii.Clear();
             // Watcher events stay off for the whole synchronization and are switched back on only
-            // in RunWorkerCompleted (line 439), so that path of this method skips the watcher
+            // in RunWorkerCompleted, so that path of this method skips the watcher
             // handlers.
             fileSystemWatcher_Declaratii.EnableRaisingEvents = false;
 
@@ -67,7 +67,7 @@ namespace DeclaratiiANAF.Forms
             var updateCommandSemnMain = global.GetUpdateCommand();
             var deleteCommandMain = global.GetDeleteCommand();
 
-            string tmpFileName = "";
+            string caleFisier = "";
             string extensie = "";
             List<string> extensiiFisiere = new List<string>() { ".pdf", ".xml", ".xdp", ".zip" };
 
@@ -105,23 +105,23 @@ namespace DeclaratiiANAF.Forms
                 //if the thread was not stopped
 
 
-                tmpFileName = file.ToLower();
+                caleFisier = file.ToLower();
 
                 InvokeOnMainThread(new Action(delegate
                 {
-                    toolStripStatusLabel_Info.Text = tmpFileName.Replace(Settings.Default.CaleFolderDeclaratii.ToLower(), "");
+                    toolStripStatusLabel_Info.Text = caleFisier.Replace(Settings.Default.CaleFolderDeclaratii.ToLower(), "");
                     progressBarEx_Declaratii.Value += 1;
                     lbl_InfoProgress.Text = "sincronizare fisiere " + progressBarEx_Declaratii.Value + " / " + progressBarEx_Declaratii.Maximum;
                     lbl_InfoProgress.Refresh();
                 }));
 
                 //aici se intra doar daca fisierul are una din extensiile acceptate
-                extensie = Path.GetExtension(tmpFileName);
+                extensie = Path.GetExtension(caleFisier);
                 // Only .pdf, .xml, .xdp and .zip files are analyzed, and the comparison uses the
                 // lower-cased extension.
                 if (extensiiFisiere.Contains(extensie))
                 {
-                    AnalizeazaFisierDeclaratie(tmpFileName);
+                    AnalizeazaFisierDeclaratie(caleFisier);
                 }
             }
 
@@ -251,7 +251,7 @@ namespace DeclaratiiANAF.Forms
                .Where(a => a.Declaratii.Count() > 1)
                .ToList();
 
-            // Reset, and then wait at line 300, so the progress bar maximum is set on the UI
+            // Reset, and then wait below, so the progress bar maximum is set on the UI
             // thread before the loop starts incrementing Value.
             mreGeneral.Reset();
             InvokeOnMainThread(new Action(delegate
