@@ -275,34 +275,34 @@ namespace DeclaratiiANAF.Classes.SPV
 
                         if (this._saveCookies == true)
                         {
-                            string cook = this._response.Headers.Get("Set-Cookie");
-                            if (cook != string.Empty)
+                            string setCookie = this._response.Headers.Get("Set-Cookie");
+                            if (setCookie != string.Empty)
                             {
                                 // The trailing comma lets the last cookie match the split pattern
                                 // as well.
-                                cook = cook + ",";
+                                setCookie = setCookie + ",";
                                 string domain = new Uri(initialAddress, newLocation).Host;
                                 this.cookies = new System.Net.CookieContainer();
                                 // Splits only on commas not followed by whitespace, so
                                 // "expires=Thu, 01 ..." stays whole; "a=1; path=/,b=2," gives
                                 // "a=1; path=/" and "b=2".
                                 Regex re = new Regex(@"(.+?)(?:,)(?!\s)");
-                                for (Match ma = re.Match(cook); ma.Success; ma = ma.NextMatch())
+                                for (Match ma = re.Match(setCookie); ma.Success; ma = ma.NextMatch())
                                 {
-                                    string val = ma.Groups[1].Captures[0].Value;
-                                    string[] DocumentValori = val.Split(new char[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries);
+                                    string textCookie = ma.Groups[1].Captures[0].Value;
+                                    string[] partiCookie = textCookie.Split(new char[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries);
                                     Regex r = new Regex(@"([^=]+)\=(.+)");
-                                    Match m = r.Match(DocumentValori[0]);
+                                    Match m = r.Match(partiCookie[0]);
                                     if (m.Success == true)
                                     {
                                         string cookieName = m.Groups[1].Captures[0].Value;
                                         string cookieValue = m.Groups[2].Captures[0].Value;
                                         // Every cookie gets path "/" and the redirect target's
                                         // host, and any expiry becomes one year from now.
-                                        System.Net.Cookie ck = new System.Net.Cookie(cookieName, cookieValue, @"/", domain);
-                                        ck.Secure = val.Contains("secure");
-                                        if (val.Contains("expires")) ck.Expires = System.DateTime.Now.AddYears(1);
-                                        this.cookies.Add(ck);
+                                        System.Net.Cookie cookie = new System.Net.Cookie(cookieName, cookieValue, @"/", domain);
+                                        cookie.Secure = textCookie.Contains("secure");
+                                        if (textCookie.Contains("expires")) cookie.Expires = System.DateTime.Now.AddYears(1);
+                                        this.cookies.Add(cookie);
                                     }
                                 }
                             }
@@ -381,10 +381,9 @@ namespace DeclaratiiANAF.Classes.SPV
         /// </summary>
         public async Task<TaskResult> GetMesajeSPV(int nrZile, CancellationToken token)
         {
-            TaskResult taskResult = new TaskResult();
             // The certificate is checked before any request, and a failed check is returned
             // unchanged.
-            taskResult = global.IsCertificateOK();
+            TaskResult taskResult = global.IsCertificateOK();
             if (!taskResult.Success)
             {
                 return taskResult;
@@ -398,16 +397,12 @@ namespace DeclaratiiANAF.Classes.SPV
             SpvResp._method = "GET";
             SpvResp._saveCookies = true;
 
-            taskResult = await SpvResp.Navigate();
-
-            return taskResult;
+            return await SpvResp.Navigate();
         }
 
         public async Task<TaskResult> DescarcaMesajSPV(string id, string filePath)
         {
-            TaskResult taskResult = new TaskResult();
-            taskResult.Success = false;
-            taskResult = global.IsCertificateOK();
+            TaskResult taskResult = global.IsCertificateOK();
             if (!taskResult.Success)
             {
                 return taskResult;
@@ -503,8 +498,7 @@ namespace DeclaratiiANAF.Classes.SPV
 
         public async Task<TaskResult> GetMesajeEFactura(int nrZile, string cui, CancellationToken token)
         {
-            TaskResult taskResult = new TaskResult();
-            taskResult = global.IsCertificateOK();
+            TaskResult taskResult = global.IsCertificateOK();
             if (!taskResult.Success)
             {
                 return taskResult;
@@ -522,15 +516,12 @@ namespace DeclaratiiANAF.Classes.SPV
             SpvResp._method = "GET";
             SpvResp._saveCookies = true;
 
-            taskResult = await SpvResp.Navigate();
-
-            return taskResult;
+            return await SpvResp.Navigate();
         }
 
         public async Task<TaskResult> TransmiteEFactura(Declaratie declaratie)
         {
-            TaskResult taskResult = new TaskResult();
-            taskResult = global.IsCertificateOK();
+            TaskResult taskResult = global.IsCertificateOK();
             if (!taskResult.Success)
             {
                 return taskResult;
@@ -552,15 +543,12 @@ namespace DeclaratiiANAF.Classes.SPV
             SpvResp._postData = File.ReadAllText(declaratie.DrDeclaratie["declaratie_fisier"].ToString());
             SpvResp._saveCookies = true;
 
-            taskResult = await SpvResp.Navigate();
-
-            return taskResult;
+            return await SpvResp.Navigate();
         }
 
         public async Task<TaskResult> GetStareDocument(Declaratie declaratie)
         {
-            TaskResult taskResult = new TaskResult();
-            taskResult = global.IsCertificateOK();
+            TaskResult taskResult = global.IsCertificateOK();
             if (!taskResult.Success)
             {
                 return taskResult;
@@ -577,15 +565,12 @@ namespace DeclaratiiANAF.Classes.SPV
             SpvResp._method = "GET";
             SpvResp._saveCookies = true;
 
-            taskResult = await SpvResp.Navigate();
-
-            return taskResult;
+            return await SpvResp.Navigate();
         }
 
         internal async Task<TaskResult> DescarcaRaspunsEFactura(string id, string filePathRaspuns)
         {
-            TaskResult taskResult = new TaskResult();
-            taskResult = global.IsCertificateOK();
+            TaskResult taskResult = global.IsCertificateOK();
             if (!taskResult.Success)
             {
                 return taskResult;
