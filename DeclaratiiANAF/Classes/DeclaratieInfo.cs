@@ -13,27 +13,27 @@ namespace DeclaratiiANAF.Classes
         }
         public List<string> Variatii_CodFiscal
         {
-            get { return _cf_names; }
-            set { _cf_names = value; }
+            get { return _variatiiCodFiscal; }
+            set { _variatiiCodFiscal = value; }
         }
         public List<string> Variatii_Denumire
         {
-            get { return _denumire_names; }
-            set { _denumire_names = value; }
+            get { return _variatiiDenumire; }
+            set { _variatiiDenumire = value; }
         }
         public Func<XmlDocument, string> GetDenumire { get; set; }
         public Func<XmlDocument, Perioada> GetPerioada
         {
-            get { return _perioada; }
-            set { _perioada = value; }
+            get { return _getPerioada; }
+            set { _getPerioada = value; }
         }
-        public Func<XmlDocument, IFileInfoPDF, bool> Parse { get; set; } = ((XmlDocument XmlDocument, IFileInfoPDF IFileInfoPDF) => false);
+        public Func<XmlDocument, IFileInfoPDF, bool> Parse { get; set; } = ((XmlDocument xmlDoc, IFileInfoPDF fileInfo) => false);
         public Func<string, bool, XmlDocument> LoadXmlCustom { get; set; } = ((string xmlContent, bool fromFile) => null);
 
 
-        private List<string> _cf_names = new List<string> { "cui", "cif" };
-        private List<string> _denumire_names = new List<string> { "den", "denumire", "nume1" };
-        private Func<XmlDocument, Perioada> _perioada = ((XmlDocument xmlDoc) => default(Perioada));
+        private List<string> _variatiiCodFiscal = new List<string> { "cui", "cif" };
+        private List<string> _variatiiDenumire = new List<string> { "den", "denumire", "nume1" };
+        private Func<XmlDocument, Perioada> _getPerioada = ((XmlDocument xmlDoc) => default(Perioada));
 
         private string _nume;
     }

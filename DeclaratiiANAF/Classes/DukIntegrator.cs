@@ -57,16 +57,16 @@ namespace DeclaratiiANAF.Classes
             }
             catch (Exception) { return null; }
 
-            var dukInt = new DukIntegrator();
+            var dukIntegrator = new DukIntegrator();
             if (fileVersiuneCurenta == "")
             {
-                dukInt.InstallError = "Eroare cititre declaratii instalate! Verificati daca DUKIntegrator este instalat corect in calea " + Environment.NewLine +
+                dukIntegrator.InstallError = "Eroare cititre declaratii instalate! Verificati daca DUKIntegrator este instalat corect in calea " + Environment.NewLine +
                     Properties.Settings.Default.CaleFolderDukIntegrator;
-                return dukInt;
+                return dukIntegrator;
             }
 
             var rows = fileVersiuneCurenta.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-            dukInt.Versiune = rows[0];
+            dukIntegrator.Versiune = rows[0];
             string[] split;
             DeclaratieDuk declaratieDuk;
             for (int i = 1; i < rows.Length; i++)
@@ -76,10 +76,10 @@ namespace DeclaratiiANAF.Classes
                 declaratieDuk.Nume = split[0];
                 declaratieDuk.VersiuneJ = split[1];
                 declaratieDuk.VersiuneP = split[2];
-                dukInt.Declaratii.Add(declaratieDuk);
+                dukIntegrator.Declaratii.Add(declaratieDuk);
             }
 
-            return dukInt;
+            return dukIntegrator;
         }
 
         private static DukIntegrator LoadFromANAF()
@@ -107,31 +107,31 @@ namespace DeclaratiiANAF.Classes
             streamReader.Close();
             response.Close();
             request = null;
-            var dukInt = new DukIntegrator();
+            var dukIntegrator = new DukIntegrator();
 
             if (fileVersiuni.Contains("Mentenanta sistem"))
             {
-                dukInt._isMentenanta = true;
-                return dukInt;
+                dukIntegrator._isMentenanta = true;
+                return dukIntegrator;
             }
 
             var xmlDoc = new XmlDocument();
             xmlDoc.XmlResolver = null;
             try { xmlDoc.LoadXml(fileVersiuni); }
             catch { return null; }
-            dukInt.Versiune = xmlDoc.DocumentElement["integrator"]["versiune"].InnerText;
+            dukIntegrator.Versiune = xmlDoc.DocumentElement["integrator"]["versiune"].InnerText;
             foreach (XmlElement element in xmlDoc.DocumentElement["integrator"]["dJars"])
-                dukInt.MainUrls.Add(element.InnerText);
+                dukIntegrator.MainUrls.Add(element.InnerText);
             foreach (XmlElement element in xmlDoc.DocumentElement["integrator"]["zJars"])
-                dukInt.MainUrls.Add(element.InnerText);
+                dukIntegrator.MainUrls.Add(element.InnerText);
             foreach (XmlElement element in xmlDoc.DocumentElement["integrator"]["iJars"])
-                dukInt.LibUrls.Add(element.InnerText);
+                dukIntegrator.LibUrls.Add(element.InnerText);
             foreach (XmlElement element in xmlDoc.DocumentElement["integrator"]["sJars"])
-                dukInt.LibUrls.Add(element.InnerText);
+                dukIntegrator.LibUrls.Add(element.InnerText);
             foreach (XmlElement element in xmlDoc.DocumentElement["integrator"]["cFisiere"])
-                dukInt.ConfigUrls.Add(element.InnerText);
+                dukIntegrator.ConfigUrls.Add(element.InnerText);
             foreach (XmlElement element in xmlDoc.DocumentElement["integrator"]["documentatie"])
-                dukInt.DocUrls.Add(element.InnerText);
+                dukIntegrator.DocUrls.Add(element.InnerText);
 
             DeclaratieDuk declaratieDuk;
             foreach (XmlElement element in xmlDoc.DocumentElement["declaratii"])
@@ -143,10 +143,10 @@ namespace DeclaratiiANAF.Classes
                 declaratieDuk.JURL = element["JURL"]?.InnerText;
                 declaratieDuk.PURL = element["PURL"]?.InnerText;
                 declaratieDuk.DURL = element["DURL"]?.InnerText;
-                dukInt.Declaratii.Add(declaratieDuk);
+                dukIntegrator.Declaratii.Add(declaratieDuk);
             }
 
-            return dukInt;
+            return dukIntegrator;
         }
 
         private List<string> _libUrls = new List<string>();

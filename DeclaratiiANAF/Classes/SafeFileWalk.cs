@@ -9,14 +9,14 @@ namespace DeclaratiiANAF.Classes
         private static string desktopFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
         private static string userFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.UserProfile);
         private static string usersparentFolder = Directory.GetParent(System.Environment.GetFolderPath(System.Environment.SpecialFolder.UserProfile)).FullName;
-        public static IEnumerable<string> EnumerateFiles(string path, string searchPattern, SearchOption searchOpt)
+        public static IEnumerable<string> EnumerateFiles(string path, string searchPattern, SearchOption searchOption)
         {
             try
             {
 
                 IEnumerable<string> subFiles = Enumerable.Empty<string>();
-                if (searchOpt == SearchOption.AllDirectories)
-                    subFiles = Directory.EnumerateDirectories(path).SelectMany(x => EnumerateFiles(x, searchPattern, searchOpt));
+                if (searchOption == SearchOption.AllDirectories)
+                    subFiles = Directory.EnumerateDirectories(path).SelectMany(x => EnumerateFiles(x, searchPattern, searchOption));
 
                 return subFiles.Concat(Directory.EnumerateFiles(path, searchPattern));
             }

@@ -100,9 +100,9 @@ namespace DeclaratiiANAF.Classes
                     {
                         // Depends on CaleSaga, so it is empty whenever no SAGA install path is
                         // found.
-                        string CaleSaga = UserSettings.CaleSaga;
-                        if (CaleSaga == string.Empty) return string.Empty;
-                        return Path.GetFullPath(CaleSaga + @"\FreeTab\dist");
+                        string caleSaga = UserSettings.CaleSaga;
+                        if (caleSaga == string.Empty) return string.Empty;
+                        return Path.GetFullPath(caleSaga + @"\FreeTab\dist");
                     }
                     catch
                     {

@@ -21,17 +21,17 @@ namespace DeclaratiiANAF.Classes
         /// </summary>
         protected override WebRequest GetWebRequest(Uri address)
         {
-            WebRequest wr = base.GetWebRequest(address);
-            HttpWebRequest httpWebRequest = wr as HttpWebRequest;
+            WebRequest request = base.GetWebRequest(address);
+            HttpWebRequest httpWebRequest = request as HttpWebRequest;
             if (httpWebRequest != null && _cookie != null)
             {
-                CookieContainer cc = new CookieContainer();
+                CookieContainer cookieContainer = new CookieContainer();
                 // SetCookies takes comma-separated cookies, so a header-style "a=1; b=2" string is
                 // converted first.
-                cc.SetCookies(new Uri(this._url), this._cookie.Replace(';', ','));
-                httpWebRequest.CookieContainer = cc;
+                cookieContainer.SetCookies(new Uri(this._url), this._cookie.Replace(';', ','));
+                httpWebRequest.CookieContainer = cookieContainer;
             }
-            return wr;
+            return request;
         }
     }
 }
