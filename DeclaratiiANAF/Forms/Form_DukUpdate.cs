@@ -87,15 +87,15 @@ namespace DeclaratiiANAF.Forms
         {
             // Setting Use on the objects does not notify the grid, so Refresh is needed to show
             // the change.
-            foreach (DataGridViewRow i in extendedDataGridView1.Rows)
-                (i.DataBoundItem as DeclaratieDuk).Use = true;
+            foreach (DataGridViewRow rand in extendedDataGridView1.Rows)
+                (rand.DataBoundItem as DeclaratieDuk).Use = true;
             extendedDataGridView1.Refresh();
         }
 
         private void toolStripMenuItem_Deselecteaza_Click(object sender, EventArgs e)
         {
-            foreach (DataGridViewRow i in extendedDataGridView1.Rows)
-                (i.DataBoundItem as DeclaratieDuk).Use = false;
+            foreach (DataGridViewRow rand in extendedDataGridView1.Rows)
+                (rand.DataBoundItem as DeclaratieDuk).Use = false;
             extendedDataGridView1.Refresh();
         }
 
@@ -111,17 +111,17 @@ namespace DeclaratiiANAF.Forms
                 return;
             }
 
-            List<string> lib = new List<string>();
-            List<string> declarations = new List<string>();
+            List<string> biblioteci = new List<string>();
+            List<string> documentatii = new List<string>();
 
             List<string> declaratiiInVechiiConfig;
             string[] lineDeclaratie;
 
-            foreach (DeclaratieDuk i in selectedDeclaratii)
+            foreach (DeclaratieDuk declaratie in selectedDeclaratii)
             {
-                lib.Add(i.JURL);
-                lib.Add(i.PURL);
-                declarations.Add(i.DURL);
+                biblioteci.Add(declaratie.JURL);
+                biblioteci.Add(declaratie.PURL);
+                documentatii.Add(declaratie.DURL);
             }
 
             string CaleFolderDukIntegrator = Path.GetFullPath(Settings.Default.CaleFolderDukIntegrator);
@@ -130,13 +130,13 @@ namespace DeclaratiiANAF.Forms
             // URL.
             // A cancelled or failed download leaves the config as it was, so the entries are
             // offered again.
-            using (Form_Download form_Download = new Form_Download(lib, CaleFolderDukIntegrator + @"\lib"))
+            using (Form_Download form_Download = new Form_Download(biblioteci, CaleFolderDukIntegrator + @"\lib"))
                 if (form_Download.ShowDialog(this) != DialogResult.OK)
                     return;
             // Documents are downloaded only when a doc folder already exists.
             if (Directory.Exists(CaleFolderDukIntegrator + @"\doc"))
             {
-                using (Form_Download form_Download = new Form_Download(declarations, CaleFolderDukIntegrator + @"\doc"))
+                using (Form_Download form_Download = new Form_Download(documentatii, CaleFolderDukIntegrator + @"\doc"))
                     if (form_Download.ShowDialog(this) != DialogResult.OK)
                         return;
             }
@@ -162,9 +162,9 @@ namespace DeclaratiiANAF.Forms
 
             // Entries not yet installed have no line in the config, so they are appended instead
             // of replaced; installed ones were updated in place above.
-            foreach (DeclaratieDuk i in selectedDeclaratii.Where(d => !d.IsInstalled))
+            foreach (DeclaratieDuk declaratie in selectedDeclaratii.Where(d => !d.IsInstalled))
             {
-                declaratiiInVechiiConfig.Add($"{i.Nume};{i.VersiuneJ};{i.VersiuneP}");
+                declaratiiInVechiiConfig.Add($"{declaratie.Nume};{declaratie.VersiuneJ};{declaratie.VersiuneP}");
             }
 
             File.WriteAllText(CaleFolderDukIntegrator + @"\config\versiuniCurente.txt", string.Join(Environment.NewLine, declaratiiInVechiiConfig));

@@ -77,10 +77,10 @@ namespace DeclaratiiANAF.Forms
                 Process.Start(cale)?.Dispose();
                 return;
             }
-            Process.Start(new ProcessStartInfo("xdg-open", Arg(cale.Contains("://") ? cale : CaleSistem(cale))) { UseShellExecute = false })?.Dispose();
+            Process.Start(new ProcessStartInfo("xdg-open", ArgumentInGhilimele(cale.Contains("://") ? cale : CaleSistem(cale))) { UseShellExecute = false })?.Dispose();
         }
 
-        private static string Arg(string text)
+        private static string ArgumentInGhilimele(string text)
         {
             return "\"" + text.Replace("\"", "\\\"") + "\"";
         }
@@ -234,7 +234,7 @@ namespace DeclaratiiANAF.Forms
                 // Cheia PDF-ului in lista; urmarirea folderului il sare cat timp DUKIntegrator scrie fisierul.
                 string cheiePdf = Path.ChangeExtension(dr["declaratie_fisier"].ToString(), ".pdf").ToLower();
                 string fisierErori = Path.Combine(@global.GetLocalTempDirectory(), Path.GetFileNameWithoutExtension(xml) + ".err.txt");
-                string argumente = $"-jar {Arg(jar)} {optiune} {dr["declaratie_tip"]} {Arg(xml)} {Arg(fisierErori)}" + (optiune == "-v" ? "" : $" 0 {Arg(pdf)}");
+                string argumente = $"-jar {ArgumentInGhilimele(jar)} {optiune} {dr["declaratie_tip"]} {ArgumentInGhilimele(xml)} {ArgumentInGhilimele(fisierErori)}" + (optiune == "-v" ? "" : $" 0 {ArgumentInGhilimele(pdf)}");
                 toolStripStatusLabel_Info.Text = "DUKIntegrator: " + Path.GetFileName(xml);
                 dr["working"] = true;
                 if (optiune != "-v")
@@ -682,7 +682,7 @@ namespace DeclaratiiANAF.Forms
                 return;
             try
             {
-                Process.Start(new ProcessStartInfo("xdg-email", "--subject " + Arg("Declaratii ANAF") + string.Concat(fisiere.Select(fisier => " --attach " + Arg(fisier)))) { UseShellExecute = false })?.Dispose();
+                Process.Start(new ProcessStartInfo("xdg-email", "--subject " + ArgumentInGhilimele("Declaratii ANAF") + string.Concat(fisiere.Select(fisier => " --attach " + ArgumentInGhilimele(fisier)))) { UseShellExecute = false })?.Dispose();
             }
             catch (Exception ex)
             {
@@ -758,7 +758,7 @@ namespace DeclaratiiANAF.Forms
                 printer = imprimante[index];
                 SeteazaImprimanta(printer);
             }
-            TaskResult rezultat = RuleazaProgram("lp", $"-d {Arg(printer)} {Arg(CaleSistem(file))}", 60);
+            TaskResult rezultat = RuleazaProgram("lp", $"-d {ArgumentInGhilimele(printer)} {ArgumentInGhilimele(CaleSistem(file))}", 60);
             if (!rezultat.Success)
                 Form_MessageBox.Show($"Fisierul {Path.GetFileName(file)} nu a putut fi tiparit: {rezultat.Message}", ESVGImage.Error);
             return rezultat.Success;
@@ -884,8 +884,8 @@ namespace DeclaratiiANAF.Forms
                 cerere.ContentType = "application/xml; charset=utf-8";
                 cerere.ContentLength = continut.Length;
                 cerere.Timeout = 60000;
-                using (Stream s = cerere.GetRequestStream())
-                    s.Write(continut, 0, continut.Length);
+                using (Stream flux = cerere.GetRequestStream())
+                    flux.Write(continut, 0, continut.Length);
                 using (WebResponse raspuns = cerere.GetResponse())
                 using (StreamReader sr = new StreamReader(raspuns.GetResponseStream()))
                     return sr.ReadToEnd().Trim();
@@ -1008,7 +1008,7 @@ namespace DeclaratiiANAF.Forms
                 Directory.CreateDirectory(folderDownload);
                 using (WebClient client = new WebClient())
                     await client.DownloadFileTaskAsync(UrlSetup, folderDownload + "\\Setup" + numeProces + ".exe");
-                Process.Start(new ProcessStartInfo(updateProgram, Arg(numeProces)) { UseShellExecute = false })?.Dispose();
+                Process.Start(new ProcessStartInfo(updateProgram, ArgumentInGhilimele(numeProces)) { UseShellExecute = false })?.Dispose();
             }
             catch (Exception ex)
             {

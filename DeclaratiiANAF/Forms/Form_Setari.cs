@@ -63,16 +63,16 @@ namespace DeclaratiiANAF.Forms
         /// </summary>
         private TextBox AdaugaCale(string nume, string eticheta, int y)
         {
-            TextBox txt = new TextBox { Name = nume, Location = new Point(160, y), Width = 310 };
-            Button btn = new Button { Text = "...", Location = new Point(476, y - 1), Size = new Size(32, 23) };
-            btn.Click += (s, e) =>
+            TextBox caseta = new TextBox { Name = nume, Location = new Point(160, y), Width = 310 };
+            Button buton = new Button { Text = "...", Location = new Point(476, y - 1), Size = new Size(32, 23) };
+            buton.Click += (s, e) =>
             {
-                using (FolderBrowserDialog dialog = new FolderBrowserDialog { SelectedPath = txt.Text })
+                using (FolderBrowserDialog dialog = new FolderBrowserDialog { SelectedPath = caseta.Text })
                     if (dialog.ShowDialog(this) == DialogResult.OK)
-                        txt.Text = dialog.SelectedPath;
+                        caseta.Text = dialog.SelectedPath;
             };
-            Controls.AddRange(new Control[] { new Label { Text = eticheta, Location = new Point(12, y + 4), AutoSize = true }, txt, btn });
-            return txt;
+            Controls.AddRange(new Control[] { new Label { Text = eticheta, Location = new Point(12, y + 4), AutoSize = true }, caseta, buton });
+            return caseta;
         }
 
         private void btn_OK_Click(object sender, EventArgs e)
