@@ -1,6 +1,5 @@
 // The program's typed DataSet: the declaratii table (the main grid) and the mesaje_spv table (the
-// SPV messages grid), plus an empty "status" table that bs_Status binds to. Written by hand in the
-// style of a Visual Studio generated typed dataset, with only the members the program uses.
+// SPV messages grid), plus an empty "status" table that bs_Status binds to.
 
 using System;
 using System.ComponentModel;
