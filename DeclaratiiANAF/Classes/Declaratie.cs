@@ -118,7 +118,7 @@ namespace DeclaratiiANAF.Classes
                 @global.frmMain.InvokeOnMainThread(() => @global.frmMain.ignoreFiles.Remove(fisierRecipisa.ToLower()));
                 if (!result.Success) return result;
                 IFileInfoPDF recipisa = @global.ParseFile(fisierRecipisa, true);
-                @global.frmMain.SalveazaRecipisa(DrDeclaratie, fisierRecipisa, recipisa.stareRecipisa);
+                @global.frmMain.SalveazaRecipisa(DrDeclaratie, fisierRecipisa, recipisa.stareRecipisa, recipisa.dataRecipisa);
                 return result;
             }
             catch (Exception ex)

@@ -145,14 +145,20 @@ namespace DeclaratiiANAF.Forms
         }
 
         /// <summary>
-        /// Leaga de rand o recipisa (sau raspunsul e-Factura) descarcata si salveaza randul.
+        /// Leaga de rand o recipisa (sau raspunsul e-Factura) descarcata si salveaza randul; data
+        /// recipisei, cand este data, devine si data depunerii, ca la asocierea recipiselor.
         /// </summary>
-        public void SalveazaRecipisa(DataRow drDeclaratie, string fisierRecipisa, string stare)
+        public void SalveazaRecipisa(DataRow drDeclaratie, string fisierRecipisa, string stare, string dataRecipisa = null)
         {
             InvokeOnMainThread(new Action(() =>
             {
                 drDeclaratie["recipisa_fisier"] = fisierRecipisa;
                 drDeclaratie["declaratie_stare"] = VFP.LEFT(stare, 2000);
+                if (dataRecipisa != null)
+                {
+                    drDeclaratie["recipisa_data"] = dataRecipisa;
+                    drDeclaratie["declaratie_online_data"] = dataRecipisa;
+                }
                 drDeclaratie.EndEdit();
             }));
             lock (@global.updateDatabaseLockMain)

@@ -277,6 +277,7 @@ namespace DeclaratiiANAF.Tests
                     Assert.Equal(dr["declaratie_fisier"].ToString().Replace(".pdf", "_recipisa.pdf"), dr["recipisa_fisier"].ToString().ToLower());
                     IFileInfoPDF recipisa = @global.ParseFile(dr["recipisa_fisier"].ToString(), true);
                     Assert.Equal(new[] { dr["recipisa_id"].ToString(), "111", nume.Substring(0, 4).ToUpper() }, new[] { recipisa.idRecipisa, recipisa.cif, recipisa.declaratieTip });
+                    Assert.Equal(DateTime.Parse(recipisa.dataRecipisa, CultureInfo.InvariantCulture), dr["recipisa_data"]);
                     Assert.Equal("Declaratia a fost depusa si inregistrata", dr["declaratie_stare"]);
                 }
                 DataRow factura = Interfata.Rand(form, "factura_f1.xml");
